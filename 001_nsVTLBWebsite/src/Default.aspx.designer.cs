@@ -1,0 +1,10 @@
+namespace nsVTLBWebsite
+{
+
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.TextBox tbText;
+    }
+}

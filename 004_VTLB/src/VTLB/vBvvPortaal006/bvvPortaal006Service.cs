@@ -1,0 +1,1029 @@
+namespace Vtlb.vBvvPortaal006 {
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class BVVBerekening {
+        
+        private BVVToegepast bvvToegepastField;
+        
+        private BVVSchuldenaar bvvSchuldenaarField;
+        
+        private Tussenresultaten tussenresultatenBerekeningField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BVVToegepast BvvToegepast {
+            get {
+                return this.bvvToegepastField;
+            }
+            set {
+                this.bvvToegepastField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BVVSchuldenaar BvvSchuldenaar {
+            get {
+                return this.bvvSchuldenaarField;
+            }
+            set {
+                this.bvvSchuldenaarField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Tussenresultaten TussenresultatenBerekening {
+            get {
+                return this.tussenresultatenBerekeningField;
+            }
+            set {
+                this.tussenresultatenBerekeningField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.sng.nl/shared/basistypes/001")]
+    public partial class Melding {
+        private string codeField;
+
+        private MeldingNiveau niveauField;
+
+        private string omschrijvingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Code {
+            get {
+                return this.codeField;
+            }
+            set {
+                this.codeField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public MeldingNiveau Niveau {
+            get {
+                return this.niveauField;
+            }
+            set {
+                this.niveauField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Omschrijving {
+            get {
+                return this.omschrijvingField;
+            }
+            set {
+                this.omschrijvingField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.sng.nl/shared/basistypes/001")]
+    public partial class Resultaat {
+        private bool succesField;
+
+        private Melding[] meldingenField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool Succes {
+            get {
+                return this.succesField;
+            }
+            set {
+                this.succesField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayItemAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+        public Melding[] Meldingen {
+            get {
+                return this.meldingenField;
+            }
+            set {
+                this.meldingenField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class VBVVRekenmoduleResponse {
+        private Resultaat resultaatField;
+        private BVVBerekening berekendeBvvField;
+        private OverigeInformatieResponse overigeInformatieField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Resultaat Resultaat {
+            get {
+                return this.resultaatField;
+            }
+            set {
+                this.resultaatField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BVVBerekening BerekendeBvv {
+            get {
+                return this.berekendeBvvField;
+            }
+            set {
+                this.berekendeBvvField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public OverigeInformatieResponse OverigeInformatie {
+            get {
+                return this.overigeInformatieField;
+            }
+            set {
+                this.overigeInformatieField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class HardheidsClausule {
+        private decimal hoogteHardheidsClausuleField;
+
+        private System.DateTime einddatumHardheidsclausuleField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal HoogteHardheidsClausule {
+            get {
+                return this.hoogteHardheidsClausuleField;
+            }
+            set {
+                this.hoogteHardheidsClausuleField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="date")]
+        public System.DateTime EinddatumHardheidsclausule {
+            get {
+                return this.einddatumHardheidsclausuleField;
+            }
+            set {
+                this.einddatumHardheidsclausuleField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class VerblijfInInrichting {
+        private bool schuldenaarVerblijftInInrichtingField;
+
+        private decimal kostenVerzorgingVerplegingField;
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool SchuldenaarVerblijftInInrichting {
+            get {
+                return this.schuldenaarVerblijftInInrichtingField;
+            }
+            set {
+                this.schuldenaarVerblijftInInrichtingField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal KostenVerzorgingVerpleging {
+            get {
+                return this.kostenVerzorgingVerplegingField;
+            }
+            set {
+                this.kostenVerzorgingVerplegingField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class WoningInformatieRequest {
+        private RechtOpHuurtoeslag rechtOpHuurtoeslagField;
+        private decimal woonkostenField;
+        private System.DateTime einddatumWoonkostenVerhogingField;
+
+        private bool einddatumWoonkostenVerhogingFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public RechtOpHuurtoeslag RechtOpHuurtoeslag {
+            get {
+                return this.rechtOpHuurtoeslagField;
+            }
+            set {
+                this.rechtOpHuurtoeslagField = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal Woonkosten {
+            get {
+                return this.woonkostenField;
+            }
+            set {
+                this.woonkostenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="date")]
+        public System.DateTime EinddatumWoonkostenVerhoging {
+            get {
+                return this.einddatumWoonkostenVerhogingField;
+            }
+            set {
+                this.einddatumWoonkostenVerhogingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EinddatumWoonkostenVerhogingSpecified {
+            get {
+                return this.einddatumWoonkostenVerhogingFieldSpecified;
+            }
+            set {
+                this.einddatumWoonkostenVerhogingFieldSpecified = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class HoogteInkomenRequest {
+        private decimal brutoPeriodeInkomenField;
+
+        private decimal itemField;
+
+        private ItemChoiceType1 itemElementNameField;
+        private decimal vakantieGeldPeriodeBedragField;
+
+        private bool vakantieGeldPeriodeBedragFieldSpecified;
+
+        private decimal arbeidsVoorWaardenPeriodeBedragField;
+
+        private bool arbeidsVoorWaardenPeriodeBedragFieldSpecified;
+
+        private decimal loonbelastingPrivegebruikVoertuigField;
+
+        private bool loonbelastingPrivegebruikVoertuigFieldSpecified;
+
+        private string beginjaarVerlagingPrivegebruikVoertuigField;
+
+        private DuurPeriodeInkomen duurPeriodeField;
+
+        private bool inkomenIsBeeindigdField;
+
+        private bool inkomenIsBeeindigdFieldSpecified;
+
+        private decimal bvvBijInkomenField;
+
+        private bool bvvBijInkomenFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal BrutoPeriodeInkomen {
+            get {
+                return this.brutoPeriodeInkomenField;
+            }
+            set {
+                this.brutoPeriodeInkomenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("SchoonNettoPeriodeinkomenExclusiefVakantiegeld", typeof(decimal), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("SchoonNettoPeriodeinkomenInclusiefVakantiegeld", typeof(decimal), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public decimal Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType1 ItemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal VakantieGeldPeriodeBedrag {
+            get {
+                return this.vakantieGeldPeriodeBedragField;
+            }
+            set {
+                this.vakantieGeldPeriodeBedragField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool VakantieGeldPeriodeBedragSpecified {
+            get {
+                return this.vakantieGeldPeriodeBedragFieldSpecified;
+            }
+            set {
+                this.vakantieGeldPeriodeBedragFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal ArbeidsVoorWaardenPeriodeBedrag {
+            get {
+                return this.arbeidsVoorWaardenPeriodeBedragField;
+            }
+            set {
+                this.arbeidsVoorWaardenPeriodeBedragField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ArbeidsVoorWaardenPeriodeBedragSpecified {
+            get {
+                return this.arbeidsVoorWaardenPeriodeBedragFieldSpecified;
+            }
+            set {
+                this.arbeidsVoorWaardenPeriodeBedragFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal LoonbelastingPrivegebruikVoertuig {
+            get {
+                return this.loonbelastingPrivegebruikVoertuigField;
+            }
+            set {
+                this.loonbelastingPrivegebruikVoertuigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LoonbelastingPrivegebruikVoertuigSpecified {
+            get {
+                return this.loonbelastingPrivegebruikVoertuigFieldSpecified;
+            }
+            set {
+                this.loonbelastingPrivegebruikVoertuigFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string BeginjaarVerlagingPrivegebruikVoertuig {
+            get {
+                return this.beginjaarVerlagingPrivegebruikVoertuigField;
+            }
+            set {
+                this.beginjaarVerlagingPrivegebruikVoertuigField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public DuurPeriodeInkomen DuurPeriode {
+            get {
+                return this.duurPeriodeField;
+            }
+            set {
+                this.duurPeriodeField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool InkomenIsBeeindigd {
+            get {
+                return this.inkomenIsBeeindigdField;
+            }
+            set {
+                this.inkomenIsBeeindigdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InkomenIsBeeindigdSpecified {
+            get {
+                return this.inkomenIsBeeindigdFieldSpecified;
+            }
+            set {
+                this.inkomenIsBeeindigdFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal BvvBijInkomen {
+            get {
+                return this.bvvBijInkomenField;
+            }
+            set {
+                this.bvvBijInkomenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BvvBijInkomenSpecified {
+            get {
+                return this.bvvBijInkomenFieldSpecified;
+            }
+            set {
+                this.bvvBijInkomenFieldSpecified = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class InkomstenverhoudingRequest {
+        private string inkomenIdField;
+
+        private bool inkomstenverhoudingIsUitkeringMetNormField;
+
+        private bool inkomstenverhoudingIsUitkeringMetNormFieldSpecified;
+
+        private HoogteInkomenRequest hoogteInkomenRequestField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string InkomenId {
+            get {
+                return this.inkomenIdField;
+            }
+            set {
+                this.inkomenIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool InkomstenverhoudingIsUitkeringMetNorm {
+            get {
+                return this.inkomstenverhoudingIsUitkeringMetNormField;
+            }
+            set {
+                this.inkomstenverhoudingIsUitkeringMetNormField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InkomstenverhoudingIsUitkeringMetNormSpecified {
+            get {
+                return this.inkomstenverhoudingIsUitkeringMetNormFieldSpecified;
+            }
+            set {
+                this.inkomstenverhoudingIsUitkeringMetNormFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public HoogteInkomenRequest HoogteInkomenRequest {
+            get {
+                return this.hoogteInkomenRequestField;
+            }
+            set {
+                this.hoogteInkomenRequestField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class LeefsituatieRequest {
+        private Leefsituatie leefsituatieField;
+        private LandIngeschreven landIngeschrevenField;
+        private string woonlandField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Leefsituatie Leefsituatie {
+            get {
+                return this.leefsituatieField;
+            }
+            set {
+                this.leefsituatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public LandIngeschreven LandIngeschreven {
+            get {
+                return this.landIngeschrevenField;
+            }
+            set {
+                this.landIngeschrevenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string Woonland {
+            get {
+                return this.woonlandField;
+            }
+            set {
+                this.woonlandField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class SchuldenaarRequest {
+        private LeefsituatieRequest leefsituatieField;
+        private InkomstenverhoudingRequest[] inkomstenverhoudingField;
+        private bool voldoendeInzichtGegevenField;
+
+        private bool voldoendeInzichtGegevenFieldSpecified;
+        private WoningInformatieRequest woningInformatieField;
+        private VerblijfInInrichting verblijfInInrichtingField;
+        private decimal inhoudingHuurtoeslagField;
+
+        private bool inhoudingHuurtoeslagFieldSpecified;
+
+        private decimal inhoudingZorgtoeslagField;
+
+        private bool inhoudingZorgtoeslagFieldSpecified;
+
+        private decimal inhoudingKindgebondenbudgetField;
+
+        private bool inhoudingKindgebondenbudgetFieldSpecified;
+        private HardheidsClausule hardheidsClausuleField;
+        private decimal toegekendeUitkeringsnormField;
+
+        private bool toegekendeUitkeringsnormFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public LeefsituatieRequest Leefsituatie {
+            get {
+                return this.leefsituatieField;
+            }
+            set {
+                this.leefsituatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("Inkomstenverhouding", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public InkomstenverhoudingRequest[] Inkomstenverhouding {
+            get {
+                return this.inkomstenverhoudingField;
+            }
+            set {
+                this.inkomstenverhoudingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public bool VoldoendeInzichtGegeven {
+            get {
+                return this.voldoendeInzichtGegevenField;
+            }
+            set {
+                this.voldoendeInzichtGegevenField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool VoldoendeInzichtGegevenSpecified {
+            get {
+                return this.voldoendeInzichtGegevenFieldSpecified;
+            }
+            set {
+                this.voldoendeInzichtGegevenFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public WoningInformatieRequest WoningInformatie {
+            get {
+                return this.woningInformatieField;
+            }
+            set {
+                this.woningInformatieField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public VerblijfInInrichting VerblijfInInrichting {
+            get {
+                return this.verblijfInInrichtingField;
+            }
+            set {
+                this.verblijfInInrichtingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal InhoudingHuurtoeslag {
+            get {
+                return this.inhoudingHuurtoeslagField;
+            }
+            set {
+                this.inhoudingHuurtoeslagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InhoudingHuurtoeslagSpecified {
+            get {
+                return this.inhoudingHuurtoeslagFieldSpecified;
+            }
+            set {
+                this.inhoudingHuurtoeslagFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal InhoudingZorgtoeslag {
+            get {
+                return this.inhoudingZorgtoeslagField;
+            }
+            set {
+                this.inhoudingZorgtoeslagField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InhoudingZorgtoeslagSpecified {
+            get {
+                return this.inhoudingZorgtoeslagFieldSpecified;
+            }
+            set {
+                this.inhoudingZorgtoeslagFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal InhoudingKindgebondenbudget {
+            get {
+                return this.inhoudingKindgebondenbudgetField;
+            }
+            set {
+                this.inhoudingKindgebondenbudgetField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InhoudingKindgebondenbudgetSpecified {
+            get {
+                return this.inhoudingKindgebondenbudgetFieldSpecified;
+            }
+            set {
+                this.inhoudingKindgebondenbudgetFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public HardheidsClausule HardheidsClausule {
+            get {
+                return this.hardheidsClausuleField;
+            }
+            set {
+                this.hardheidsClausuleField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public decimal ToegekendeUitkeringsnorm {
+            get {
+                return this.toegekendeUitkeringsnormField;
+            }
+            set {
+                this.toegekendeUitkeringsnormField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ToegekendeUitkeringsnormSpecified {
+            get {
+                return this.toegekendeUitkeringsnormFieldSpecified;
+            }
+            set {
+                this.toegekendeUitkeringsnormFieldSpecified = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class BeslagobjectRequest {
+        private object itemField;
+        
+        private ItemChoiceType itemElementNameField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("BankrekeningViaOverheidsvordering", typeof(bool), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("InkomenId", typeof(string), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("Toeslag", typeof(ToeslagSoort), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlElementAttribute("VoorlopigeTeruggaveInkomstenBelasting", typeof(bool), Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlChoiceIdentifierAttribute("ItemElementName")]
+        public object Item {
+            get {
+                return this.itemField;
+            }
+            set {
+                this.itemField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public ItemChoiceType ItemElementName {
+            get {
+                return this.itemElementNameField;
+            }
+            set {
+                this.itemElementNameField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://api.sng.nl/bvvPortaal/006")]
+    public partial class VBVVRekenmoduleRequest {
+        private BeslagobjectRequest beslagobjectField;
+        private SoortDwanginvordering soortDwanginvorderingField;
+
+        private bool soortDwanginvorderingFieldSpecified;
+        private SchuldenaarRequest schuldenaarField;
+        private InkomstenverhoudingRequest[] partnerField;
+        private System.DateTime peildatumBerekeningField;
+
+        private bool peildatumBerekeningFieldSpecified;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public BeslagobjectRequest Beslagobject {
+            get {
+                return this.beslagobjectField;
+            }
+            set {
+                this.beslagobjectField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public SoortDwanginvordering SoortDwanginvordering {
+            get {
+                return this.soortDwanginvorderingField;
+            }
+            set {
+                this.soortDwanginvorderingField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SoortDwanginvorderingSpecified {
+            get {
+                return this.soortDwanginvorderingFieldSpecified;
+            }
+            set {
+                this.soortDwanginvorderingFieldSpecified = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public SchuldenaarRequest Schuldenaar {
+            get {
+                return this.schuldenaarField;
+            }
+            set {
+                this.schuldenaarField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlArrayAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [System.Xml.Serialization.XmlArrayItemAttribute("Inkomstenverhouding", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, IsNullable=false)]
+        public InkomstenverhoudingRequest[] Partner {
+            get {
+                return this.partnerField;
+            }
+            set {
+                this.partnerField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified, DataType="date")]
+        public System.DateTime PeildatumBerekening {
+            get {
+                return this.peildatumBerekeningField;
+            }
+            set {
+                this.peildatumBerekeningField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PeildatumBerekeningSpecified {
+            get {
+                return this.peildatumBerekeningFieldSpecified;
+            }
+            set {
+                this.peildatumBerekeningFieldSpecified = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.sng.nl/shared/header/001")]
+    public partial class Afzender {
+        private string intermediairIdField;
+        private string requestorIdField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string IntermediairId {
+            get {
+                return this.intermediairIdField;
+            }
+            set {
+                this.intermediairIdField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public string RequestorId {
+            get {
+                return this.requestorIdField;
+            }
+            set {
+                this.requestorIdField = value;
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.sng.nl/shared/header/001")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://schemas.sng.nl/shared/header/001", IsNullable=false)]
+    public partial class RequestHeader : System.Web.Services.Protocols.SoapHeader {
+        private Metadata metadataField;
+        private Afzender afzenderField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Metadata Metadata {
+            get {
+                return this.metadataField;
+            }
+            set {
+                this.metadataField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        public Afzender Afzender {
+            get {
+                return this.afzenderField;
+            }
+            set {
+                this.afzenderField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "4.8.4084.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    public partial class submitBerekenBVVCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        
+        internal submitBerekenBVVCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        /// <remarks/>
+        public VBVVRekenmoduleResponse Result {
+            get {
+                this.RaiseExceptionIfNecessary();
+                return ((VBVVRekenmoduleResponse)(this.results[0]));
+            }
+        }
+    }
+}
