@@ -33,6 +33,10 @@ namespace Vtlb.vBVV {
         /// </summary>
         private bool bvvGecorrigeerd95ProcentPartnerFieldSpecified;
 
+        private double bvvWoonlastenCorrectiePermanentField;
+
+        private double bvvWoonlastenCorrectieTijdelijkField;
+
         public bool Succes {
             get {
                 return this.succesField;
@@ -102,6 +106,24 @@ namespace Vtlb.vBVV {
             }
             set {
                 this.bvvGecorrigeerd95ProcentPartnerFieldSpecified = value;
+            }
+        }
+
+        public double BvvWoonlastenCorrectiePermanent {
+            get {
+                return this.bvvWoonlastenCorrectiePermanentField;
+            }
+            set {
+                this.bvvWoonlastenCorrectiePermanentField = value;
+            }
+        }
+
+        public double BvvWoonlastenCorrectieTijdelijk {
+            get {
+                return this.bvvWoonlastenCorrectieTijdelijkField;
+            }
+            set {
+                this.bvvWoonlastenCorrectieTijdelijkField = value;
             }
         }
     }

@@ -328,6 +328,11 @@ namespace VTLB
 		public double				 schInkGeschatteEindejaarsuitkering;
 		public double				 parInkGeschatteEindejaarsuitkering;
 		public TJaNee				 algUitgRechtOpHuurtoeslagGezienAardHuurwoning;
+		// Studiefinanciering (berekeningsversie 20070101)
+		public double				 schInkStudiefinanciering;
+		public double				 parInkStudiefinanciering;
+		public TSoortOnderwijs		 schStudiesoort;
+		public TSoortOnderwijs		 parStudiesoort;
 	}
 
 	/// <summary>
@@ -766,6 +771,19 @@ namespace VTLB
 		/// </summary>
 		public int bvvWoonlastenStartCorrectie;
 		public int bvvWoonlastenEindeCorrectie;
+		// Uitvoer berekeningsversie 20070101
+		public double bvvSch90Bijstandsnorm;
+		public double bvvSchAftrekInkPartner;
+		public double bvvSchBeslagVrijeVoetExVT;
+		public double bvvPar90Bijstandsnorm;
+		public double bvvParAftrekInkPartner;
+		public double bvvParBeslagVrijeVoetExVT;
+		public double inkSchStudiefinanciering;
+		public double inkParStudiefinanciering;
+		public double bvvSchTotaal;
+		public double bvvParTotaal;
+		public TSoortOnderwijs schStudiefinancieringsoort;
+		public TSoortOnderwijs parStudiefinancieringsoort;
 	}
 
 	// Versie info tbv declaraties

@@ -1,8 +1,5 @@
 using System;
 using System.Web;
-using AfzKind012BL;
-using VelsaLio.DelegateManagement;
-using VtlbvBVVgw.vBVVService;
 using Vtlb.vBVV;
 
 namespace VTLB
@@ -491,7 +488,7 @@ namespace VTLB
                                 {
                                     // Children under 18 may only have an unknown school type or
                                     // the three listed kinds; anything else gives code 20.
-                                    if ((Vs.Kinders[iKindNr - 1].SoortOnderwijs != TSoortOnderwijs.soOnbekend)
+                                    if ((Vs.Kinders[iKindNr - 1].SoortOnderwijs != TSoortOnderwijs.soGeen)
                                         && (Vs.Kinders[iKindNr - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw)
                                         && (Vs.Kinders[iKindNr - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw)
                                         && (Vs.Kinders[iKindNr - 1].SoortOnderwijs != TSoortOnderwijs.soOverig))

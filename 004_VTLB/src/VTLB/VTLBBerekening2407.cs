@@ -508,7 +508,7 @@ namespace VTLB
                         }
                         if (VTLBFuncties.Leeftijd(Vs.Kinders[j - 1].GeboorteDatum, Vs.iGewensteBerekeningsDatum) < 18)
                         {
-                            if (Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soOnbekend
+                            if (Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soGeen
                                 && Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw
                                 && Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw
                                 && Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)

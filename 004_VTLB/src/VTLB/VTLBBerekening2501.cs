@@ -405,10 +405,10 @@ namespace VTLB
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
                 {
-                    // Code 25: one partner is in an institution while the other's answer is empty.
+                    // Code 25: one partner is in an institution and the other is not.
                     if (Vs.Inv.schOpgenomenInInrichting == TJaNee.jnJa
-                        && Vs.Inv.parOpgenomenInInrichting == TJaNee.jnEmpty
-                        || Vs.Inv.schOpgenomenInInrichting == TJaNee.jnEmpty
+                        && Vs.Inv.parOpgenomenInInrichting == TJaNee.jnNee
+                        || Vs.Inv.schOpgenomenInInrichting == TJaNee.jnNee
                         && Vs.Inv.parOpgenomenInInrichting == TJaNee.jnJa)
                     {
                         Vs.LocalLog("schOpgenomenInInrichting=" + Vs.Inv.schOpgenomenInInrichting.ToString());
@@ -523,7 +523,7 @@ namespace VTLB
                         // or other education (code 20).
                         if (VTLBFuncties.Leeftijd(Vs.Kinders[i - 1].GeboorteDatum, Vs.iGewensteBerekeningsDatum) < 18)
                         {
-                            if (Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soEmpty
+                            if (Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soGeen
                                 && Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw
                                 && Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw
                                 && Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)

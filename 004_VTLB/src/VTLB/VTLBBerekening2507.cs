@@ -495,7 +495,7 @@ namespace VTLB
                         // gives code 20.
                         if (VTLBFuncties.Leeftijd(Vs.Kinders[i - 1].GeboorteDatum, Vs.iGewensteBerekeningsDatum) < 18)
                         {
-                            if (Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soWO & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)
+                            if (Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soGeen & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)
                             {
                                 iInvoerminReq = 20;
                                 return iInvoerminReq;

@@ -1,8 +1,6 @@
 using System;
 using VelsaLio;
-using Vtlb.vReq;
 
-using Vtlb.Uitvoer2607;
 using Vtlb.vBVV;
 
 namespace VTLB
@@ -500,7 +498,7 @@ namespace VTLB
 						if (VTLBFuncties.Leeftijd(Vs.Kinders[kind-1].GeboorteDatum, Vs.iGewensteBerekeningsDatum)<18)
 						{
 							// Every child under 18 needs one of the four known school types.
-							if (Vs.Kinders[kind-1].SoortOnderwijs != TSoortOnderwijs.soLeeftijd &&
+							if (Vs.Kinders[kind-1].SoortOnderwijs != TSoortOnderwijs.soGeen &&
 								Vs.Kinders[kind-1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw &&
 								Vs.Kinders[kind-1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw &&
 								Vs.Kinders[kind-1].SoortOnderwijs != TSoortOnderwijs.soOverig)

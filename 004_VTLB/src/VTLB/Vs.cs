@@ -171,7 +171,7 @@ namespace VTLB
       }
     }
 
-    public static int FoutMelden(int aFoutcode, string aSystemMessage, int aNummer=0, string aBericht="")
+    public static int FoutMelden(int aFoutcode, string aSystemMessage="", int aNummer=0, string aBericht="")
     {
       LocalLog("FoutMelden(" + aFoutcode + ")");
       #region Foutmelding

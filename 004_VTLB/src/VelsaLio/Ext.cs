@@ -7,7 +7,7 @@ namespace VelsaLio
     internal static class Ext
     {
         //-----------------------------------------------------------------------
-        public static bool SaveToFile(List<String> lst, string sFilename)
+        public static bool SaveToFile(this List<String> lst, string sFilename)
         {
             bool bResult = false;
             try

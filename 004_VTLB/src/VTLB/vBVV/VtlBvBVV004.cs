@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using VelsaLio;
 using kLog = VelsaLio.kLocalLog;
-using kTable = VelsaLio.kLocalTable;
 
 namespace Vtlb.vBVV
 {
