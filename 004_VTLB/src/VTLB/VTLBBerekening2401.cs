@@ -319,9 +319,9 @@ namespace VTLB
 
                 try
                 {
-                    // A calculation without a valid debtor start date (not positive, or not
-                    // printable as a date) stops with code 30 before any other check.
-                    if (Vs.veExtra.schDatumToepWsnp <= 0 || VelsaLio.kConv.DatumToStr(Vs.veExtra.schDatumToepWsnp) == "")
+                    // A debtor start date that is given but not printable as a date stops with
+                    // code 30 before any other check.
+                    if (Vs.veExtra.schDatumToepWsnp > 0 && VelsaLio.kConv.DatumToStr(Vs.veExtra.schDatumToepWsnp) == "")
                     {
                         Vs.LocalLog("Vs.veExtra.schDatumToepWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.schDatumToepWsnp), false);
                         iFoutmelding = 30;
@@ -334,7 +334,7 @@ namespace VTLB
                     {
                         if (Vs.Inv.schSamenInRegeling == TJaNee.jnJa)
                         {
-                            if (Vs.veExtra.parDatumToepWsnp <= 0 || VelsaLio.kConv.DatumToStr(Vs.veExtra.parDatumToepWsnp) == "")
+                            if (Vs.veExtra.parDatumToepWsnp > 0 && VelsaLio.kConv.DatumToStr(Vs.veExtra.parDatumToepWsnp) == "")
                             {
                                 Vs.LocalLog("Vs.veExtra.parDatumToepWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.parDatumToepWsnp), false);
                                 iFoutmelding = 31;

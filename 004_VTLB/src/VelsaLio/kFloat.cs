@@ -27,9 +27,9 @@ namespace VelsaLio
         {
             // Same rule at two decimals; aValue * 100 must fit in an int.
             if (aValue < 0)
-                return Trunc(aValue * 100f - 0.5f) / 100f;
+                return Trunc(aValue * 100f - 0.5f) / 100d;
             else
-                return Trunc(aValue * 100f + 0.5f)/ 100f;
+                return Trunc(aValue * 100f + 0.5f)/ 100d;
         } // RondAf2
     }
 }
