@@ -151,7 +151,7 @@ namespace Vtlb.vBVV
                     // Z-N017.4 Er is altijd een schuldenaar 
                     req.Beslagobject = new Vtlb.vBvvPortaal004.BeslagobjectRequest();
 
-                    kDateTime dtBerDat = new kDateTime(Inv.berDatumBerekening);
+                    kDateTime dtBerDat = new kDateTime(Inv.berBerekeningsversie);
                     if (dtBerDat.Datum > 0)
                     {
                         req.PeildatumBerekening = dtBerDat.Date;

@@ -188,7 +188,7 @@ namespace Vtlb.vBVV
                     Object next = new Object();
                     req.Beslagobject = new BeslagobjectRequest();
 
-                    VelsaLio.kDateTime berDatum = new VelsaLio.kDateTime(Inv.berDatumBerekening);
+                    VelsaLio.kDateTime berDatum = new VelsaLio.kDateTime(Inv.berBerekeningsversie);
                     // The reference date is sent only when one is filled in. Otherwise the field
                     // stays unspecified and the service uses its own default.
                     if (berDatum.Datum > 0)

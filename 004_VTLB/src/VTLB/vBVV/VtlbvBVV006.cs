@@ -182,9 +182,10 @@ namespace Vtlb.vBVV
                     object obj = new object();
                     req.Beslagobject = new vBvvPortaal006.BeslagobjectRequest();
 
-                    // The reference date is sent only when the input date is set. Otherwise the
-                    // service gets no PeildatumBerekening.
-                    var requestPeilDatum = new VelsaLio.kDateTime(Inv.berDatumBerekening);
+                    // The reference date is the calculation version that the rule set puts in the
+                    // input for this call. It is sent only when set. Otherwise the service gets no
+                    // PeildatumBerekening.
+                    var requestPeilDatum = new VelsaLio.kDateTime(Inv.berBerekeningsversie);
                     if (requestPeilDatum.Datum > 0)
                     {
                         req.PeildatumBerekening = requestPeilDatum.Date;

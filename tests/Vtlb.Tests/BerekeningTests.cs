@@ -1,0 +1,165 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+using VTLB;
+using Xunit;
+
+namespace Vtlb.Tests
+{
+    [Collection("BvvPortaal")]
+    public class BerekeningTests
+    {
+        private readonly VTLBBerekening oBerekening = new VTLBBerekening();
+
+        /// <summary>
+        /// A debtor with an income, a partner with an income, two children and a rent.
+        /// </summary>
+        private TInvoerRecord Invoer(int aVersie)
+        {
+            TInvoerRecord invoer;
+            oBerekening.InitialiseerInvoer(out invoer);
+            invoer.berBerekeningsversie = aVersie;
+            invoer.berDatumBerekening = aVersie;
+            invoer.schGeboortedatum = 19800101;
+            invoer.schPartnerAanwezig = TJaNee.jnJa;
+            invoer.parGeboortedatum = 19820202;
+            invoer.schInkWerk = 2500;
+            invoer.schInkWerkEx.Netto = 2000;
+            invoer.parInkWerk = 1200;
+            invoer.parInkWerkEx.Netto = 1000;
+            invoer.algUitgHuur = 900;
+            invoer.kndInwonendAantal = 2;
+            oBerekening.KindAdd(new TKindRecord { GeboorteDatum = 20120101, SoortOnderwijs = TSoortOnderwijs.soVOOnderbouw });
+            oBerekening.KindAdd(new TKindRecord { GeboorteDatum = 20160101 });
+            return invoer;
+        }
+
+        [Theory]
+        [InlineData(20230701)]
+        [InlineData(20240101)]
+        [InlineData(20240701)]
+        [InlineData(20250101)]
+        [InlineData(20250701)]
+        [InlineData(20260101)]
+        [InlineData(20260701)]
+        public void MaakVTLBBerekening_ElkeRegelsetRekentMetHetPortaal(int aVersie)
+        {
+            TUitvoerRecord uitvoer;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(Invoer(aVersie), out uitvoer));
+            Assert.Equal(0, uitvoer.berFoutCode);
+            Assert.Equal(aVersie, uitvoer.berGebruikteBerekeningsVersie);
+            Assert.True(uitvoer.bvvSchBeslagVrijeVoet > 0);
+            Assert.True(uitvoer.vtlbSchVrijTeLatenBedrag > 0);
+
+            // Without the partner the portal is asked for another leefsituatie and income.
+            TInvoerRecord alleen = Invoer(aVersie);
+            alleen.schPartnerAanwezig = TJaNee.jnNee;
+            TUitvoerRecord uitvoerAlleen;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(alleen, out uitvoerAlleen));
+            Assert.NotEqual(uitvoer.bvvSchBeslagVrijeVoet, uitvoerAlleen.bvvSchBeslagVrijeVoet);
+        }
+
+        [Fact]
+        public void MaakVTLBBerekening_FoutenInInvoer()
+        {
+            TUitvoerRecord uitvoer;
+
+            TInvoerRecord invoer = Invoer(20260701);
+            invoer.schGeboortedatum = 19801332;
+            Assert.Equal(10, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+            Assert.Equal(10, uitvoer.berFoutCode);
+
+            invoer = Invoer(20260701);
+            invoer.berBerekeningsversie = 20200101;
+            Assert.Equal(-2, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+
+            invoer = Invoer(20260701);
+            invoer.berDatumBerekening = 20270101;
+            Assert.Equal(-1, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+            Assert.Equal(-1, uitvoer.berFoutCode);
+        }
+
+        [Fact]
+        public void MaakVTLBBerekening_FoutVanPortaalKomtInMeldingen()
+        {
+            // A gross income without a net amount: the portal finds no income to work on.
+            TInvoerRecord invoer = Invoer(20260701);
+            invoer.schPartnerAanwezig = TJaNee.jnNee;
+            invoer.schInkWerkEx.Netto = 0;
+            TUitvoerRecord uitvoer;
+            int iErr = oBerekening.MaakVTLBBerekening(invoer, out uitvoer);
+            Assert.NotEqual(0, iErr);
+            Assert.Equal(iErr, uitvoer.berFoutCode);
+            Assert.Contains("90001\tfout\t", uitvoer.bvvSchPortaalMeldingen);
+        }
+
+        [Fact]
+        public void SetURLBvvPortaal_RoeptHetGezetteAdresAan()
+        {
+            BvvPortaal.BvvPortaal ander = BvvPortaalFixture.StartPortaal(out int iPoort);
+            try
+            {
+                TUitvoerRecord uitvoer;
+                oBerekening.SetURLBvvPortaal("http://127.0.0.1:" + iPoort + "/006");
+                Assert.Equal(0, oBerekening.MaakVTLBBerekening(Invoer(20260701), out uitvoer));
+                Assert.True(uitvoer.bvvSchBeslagVrijeVoet > 0);
+
+                oBerekening.SetURLBvvPortaal("http://127.0.0.1:" + BvvPortaalFixture.VrijePoort() + "/006");
+                oBerekening.MaakVTLBBerekening(Invoer(20260701), out uitvoer);
+                Assert.Matches("fout\tBerekenBVV - Stap [0-9]- Exception", uitvoer.bvvSchPortaalMeldingen);
+            }
+            finally
+            {
+                oBerekening.SetURLBvvPortaal("");
+                ander.Stop();
+            }
+        }
+
+        [Fact]
+        public void ToonVTLBBerekening_SchrijftRapport()
+        {
+            string sMap = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sMap);
+            try
+            {
+                var extra = new TVTLBExtra { xmlNaam = Path.Combine(sMap, "rapport.xml"), xslNaam = "vtlb.xsl", xmlTonen = TJaNee.jnNee };
+                TUitvoerRecord uitvoer;
+                Assert.Equal(0, oBerekening.ToonVTLBBerekening(Invoer(20260701), out uitvoer, extra));
+
+                var doc = new XmlDocument();
+                doc.Load(Path.Combine(sMap, "rapport.xml"));
+                Assert.Contains("href='vtlb.xsl'", doc.OuterXml);
+                Assert.Equal(uitvoer.bvvSchBeslagVrijeVoet.ToString("0.00", new CultureInfo("nl-NL")),
+                             doc.SelectSingleNode("//Beslagvrije_Voet/Schuldenaar").InnerText);
+            }
+            finally
+            {
+                Directory.Delete(sMap, true);
+            }
+        }
+
+        [Fact]
+        public void ToonVTLBBerekening_ByRef_OnbekendeMapGebruiktHuidigeMap()
+        {
+            string sMap = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sMap);
+            string sHuidig = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(sMap);
+            try
+            {
+                TInvoerRecord invoer = Invoer(20260701);
+                var extra = new TVTLBExtra { xmlNaam = Path.Combine(sMap, "bestaatniet", "rapport.xml"), xslNaam = "", xmlTonen = TJaNee.jnNee };
+                TUitvoerRecord uitvoer;
+                Assert.Equal(0, oBerekening.ToonVTLBBerekening_ByRef(ref invoer, out uitvoer, ref extra));
+                Assert.True(File.Exists(Path.Combine(sMap, "rapport.xml")));
+                Assert.False(Directory.Exists(Path.Combine(sMap, "bestaatniet")));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(sHuidig);
+                Directory.Delete(sMap, true);
+            }
+        }
+    }
+}
