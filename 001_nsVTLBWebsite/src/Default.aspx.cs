@@ -31,12 +31,11 @@ namespace nsVTLBWebsite
                 rInvoer = new VTLB.TInvoerRecord();
                 // Initialise before setting fields, so every field not set below keeps the
                 // calculator's default.
-                ber.InitialiseerInvoer(ref rInvoer);
+                ber.InitialiseerInvoer(out rInvoer);
 
                 d1 = 0.0;
-                // The value is only echoed into the log. d1 is reset first because it is passed by
-                // ref.
-                ber.GeefParameterWaarde(0, 114, ref d1); // vertrekuitkering normbedrag BUIG
+                // The value is only echoed into the log.
+                ber.GeefParameterWaarde(0, 114, out d1); // vertrekuitkering normbedrag BUIG
                 s = s + @"  >>ber.get_GeefParameterWaarde(0,114)=" + d1.ToString() + "\r\n";
 
                 //--Basisgegevens:
@@ -53,13 +52,13 @@ namespace nsVTLBWebsite
                 rInvoer.schInkAOW = 310.00;
                 rInvoer.schInkANW = 320.00;
                 rInvoer.schInkStudiefinanciering = 460.33;
-                rInvoer.schStudiesoort = VTLB.TSoortOnderwijs.TMbo;
+                rInvoer.schStudiesoort = VTLB.TSoortOnderwijs.soMBO;
                 // The child list lives in ber, not in rInvoer, so it is cleared before adding to
                 // drop children from an earlier run.
                 ber.KindClear();
                 rKind = new VTLB.TKindRecord();
                 rKind.GeboorteDatum = 20051112;
-                rKind.SoortOnderwijs = VTLB.TSoortOnderwijs.Vmbo;
+                rKind.SoortOnderwijs = VTLB.TSoortOnderwijs.soVOBovenbouw;
                 ber.KindAdd(rKind);
                 // Set by hand to match the single KindAdd call above.
                 rInvoer.kndInwonendAantal = 1;
@@ -70,7 +69,7 @@ namespace nsVTLBWebsite
                 rExtra = new VTLB.TVTLBExtra();
                 rExtra.xslNaam = "VTLBCalculator 4.1.xsl";
                 rExtra.xmlNaam = @"C:\Temp\VTLBBerekeningC.xml";
-                rExtra.xmlTonen = VTLB.TJaNee.Ja;
+                rExtra.xmlTonen = VTLB.TJaNee.jnJa;
                 iGeldigVan = 0;
                 rExtra.berGeldigVan = iGeldigVan; //Beleidsdatum
                 iGeldigTem = 0;
@@ -82,7 +81,7 @@ namespace nsVTLBWebsite
                 rExtra.srcVersie = "2021.03";
                 rExtra.srcRelease = "1";
                 //--Voer VTLB-berekening uit:
-                int iResult = ber.ToonVTLBBerekening(rInvoer, ref rUitvoer, rExtra);
+                int iResult = ber.ToonVTLBBerekening(rInvoer, out rUitvoer, rExtra);
 
                 s = s + @"Result=" + iResult.ToString() + "\r\n";
                 s = s + rExtra.xmlNaam + "\r\n";
