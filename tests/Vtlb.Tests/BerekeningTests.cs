@@ -51,6 +51,8 @@ namespace Vtlb.Tests
             Assert.Equal(aVersie, uitvoer.berGebruikteBerekeningsVersie);
             Assert.True(uitvoer.bvvSchBeslagVrijeVoet > 0);
             Assert.True(uitvoer.vtlbSchVrijTeLatenBedrag > 0);
+            // Amounts are rounded to whole cents.
+            Assert.Equal(Math.Round(uitvoer.bvvSchBeslagVrijeVoet, 2), uitvoer.bvvSchBeslagVrijeVoet);
 
             // Without the partner the portal is asked for another leefsituatie and income.
             TInvoerRecord alleen = Invoer(aVersie);
@@ -58,6 +60,45 @@ namespace Vtlb.Tests
             TUitvoerRecord uitvoerAlleen;
             Assert.Equal(0, oBerekening.MaakVTLBBerekening(alleen, out uitvoerAlleen));
             Assert.NotEqual(uitvoer.bvvSchBeslagVrijeVoet, uitvoerAlleen.bvvSchBeslagVrijeVoet);
+        }
+
+        [Fact]
+        public void MaakVTLBBerekening_ZonderDatumRekentOpVandaag()
+        {
+            // Date 0 is today. Maximum error level 1 lets a date past this build's last day
+            // (error -1, level 1) go on, so the test holds after 2026 too.
+            TInvoerRecord invoer = Invoer(20260701);
+            invoer.berDatumBerekening = 0;
+            invoer.berMaxFoutniveau = 1;
+            TUitvoerRecord uitvoer;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+            Assert.Equal(20260701, uitvoer.berGebruikteBerekeningsVersie);
+            Assert.True(uitvoer.bvvSchBeslagVrijeVoet > 0);
+            Assert.Equal("", uitvoer.bvvSchPortaalMeldingen);
+        }
+
+        [Fact]
+        public void MaakVTLBBerekening_WoonlastenverhogingVanPortaal()
+        {
+            // With a right to huurtoeslag the raise is temporary, within the period that starts
+            // on algUitgStartCorrectieWoonlasten and lasts parameter 90 (18) months.
+            TInvoerRecord invoer = Invoer(20260701);
+            invoer.schPartnerAanwezig = TJaNee.jnNee;
+            invoer.algUitgStartCorrectieWoonlasten = 20260701;
+            TUitvoerRecord uitvoer;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+            Assert.True(uitvoer.bvvWoonlastenCorrectie > 0);
+            Assert.Equal(0, uitvoer.bvvWoonlastenCorrectiePermanent);
+            Assert.Equal(20260701, uitvoer.bvvWoonlastenStartCorrectie);
+            Assert.Equal(20271231, uitvoer.bvvWoonlastenEindeCorrectie);
+
+            // Without that right the portal gives the same raise as a permanent one.
+            invoer.algUitgRechtOpHuurtoeslagGezienAardHuurwoning = TJaNee.jnNee;
+            TUitvoerRecord uitvoerPermanent;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(invoer, out uitvoerPermanent));
+            Assert.Equal(0, uitvoerPermanent.bvvWoonlastenCorrectie);
+            Assert.Equal(uitvoer.bvvWoonlastenCorrectie, uitvoerPermanent.bvvWoonlastenCorrectiePermanent);
+            Assert.Equal(uitvoer.bvvSchBeslagVrijeVoet, uitvoerPermanent.bvvSchBeslagVrijeVoet);
         }
 
         [Fact]
