@@ -111,6 +111,12 @@ namespace Vtlb.Tests
             Assert.Equal(10, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
             Assert.Equal(10, uitvoer.berFoutCode);
 
+            // A child under 18 in MBO is no longer allowed.
+            invoer = Invoer(20260701);
+            oBerekening.KindAdd(new TKindRecord { GeboorteDatum = 20100101, SoortOnderwijs = TSoortOnderwijs.soMBO });
+            invoer.kndInwonendAantal = 3;
+            Assert.Equal(20, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+
             invoer = Invoer(20260701);
             invoer.berBerekeningsversie = 20200101;
             Assert.Equal(-2, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
