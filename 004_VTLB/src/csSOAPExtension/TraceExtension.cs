@@ -71,9 +71,11 @@ namespace csSOAPExtension
             Copy(oldStream, newStream);
             newStream.Position = 0;
             WriteMessage(message is SoapServerMessage ? "SoapRequest" : "SoapResponse", newStream);
-            newStream.Position = 0;
         }
 
+        /// <summary>
+        /// Leaves aBericht at its start, ready to be read on.
+        /// </summary>
         private void WriteMessage(string aSoort, Stream aBericht)
         {
             string sBericht = new StreamReader(aBericht).ReadToEnd();

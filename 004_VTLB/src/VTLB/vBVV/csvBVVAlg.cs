@@ -22,15 +22,16 @@ namespace Vtlb.vBVV
         public static readonly string DEF_SNG_Aansluitcode = "";
 
         /// <summary>
-        /// Default addresses of the BVV portal per version. The environment variable
-        /// VTLB_BVVPORTAAL replaces the host part: its value followed by "/" and the version.
+        /// Default addresses of the BVV portal per version, the same for both names. The
+        /// environment variable VTLB_BVVPORTAAL replaces the host part: its value followed by "/"
+        /// and the version.
         /// </summary>
         public static readonly string DEF_URLAzure004 = PortaalURL("004");
         public static readonly string DEF_URLAzure005 = PortaalURL("005");
         public static readonly string DEF_URLAzure006 = PortaalURL("006");
-        public static readonly string DEF_URLvBVV_004 = PortaalURL("004");
-        public static readonly string DEF_URLvBVV_005 = PortaalURL("005");
-        public static readonly string DEF_URLvBVV_006 = PortaalURL("006");
+        public static readonly string DEF_URLvBVV_004 = DEF_URLAzure004;
+        public static readonly string DEF_URLvBVV_005 = DEF_URLAzure005;
+        public static readonly string DEF_URLvBVV_006 = DEF_URLAzure006;
 
         /// <summary>
         /// Subscription key of the portal version that is called last.
