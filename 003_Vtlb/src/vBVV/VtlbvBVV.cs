@@ -505,6 +505,8 @@ isPartner = false;
                                 csvBVVAlg.Log(ex.Message, true);
                                 csvBVVAlg.Log(csvBVVAlg.txtLastRequest, true);
                                 csvBVVAlg.Log(csvBVVAlg.txtLastResponse, true);
+                                //zorgen dat loop stopt
+                                irecalc = recalc;
                             }
 
                             if (res != null)
