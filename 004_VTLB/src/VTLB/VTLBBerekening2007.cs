@@ -342,13 +342,13 @@ namespace VTLB
                 if (0 >= Vs.Inv.schGeboortedatum)
                 {
                     iFoutCode = 10;
-                    return iFoutCode;
+                    goto Einde;
                 }
 
                 if ((Vs.Inv.schPartnerAanwezig == TJaNee.jnJa) && 0 >= Vs.Inv.parGeboortedatum)
                 {
                     iFoutCode = 11;
-                    return iFoutCode;
+                    goto Einde;
                 }
 
                 // The number of children in the input must match the list. Later loops index the
@@ -358,14 +358,14 @@ namespace VTLB
                     iFoutCode = 22;
                     GTxt = Vs.Inv.kndInwonendAantal.ToString();
                     GCode = Vs.Inv.kndInwonendAantal;
-                    return iFoutCode;
+                    goto Einde;
                 }
 
                 if (Vs.Inv.kndInwonendAantal > 20)
                 {
                     iFoutCode = 21;
                     GCode = Vs.Inv.kndInwonendAantal;
-                    return iFoutCode;
+                    goto Einde;
                 }
 
                 // The loop goes over at most 20 children. Children under 18 may only have the
@@ -381,13 +381,13 @@ namespace VTLB
                         if (Vs.Kinders[lNum - 1].GeboorteDatum <= 0)
                         {
                             iFoutCode = 12;
-                            return iFoutCode;
+                            goto Einde;
                         }
 
                         if ((VTLBFuncties.Leeftijd(Vs.Kinders[lNum - 1].GeboorteDatum, Vs.iGewensteBerekeningsDatum) < 18) && (Vs.Kinders[lNum - 1].SoortOnderwijs != TSoortOnderwijs.soGeen) && (Vs.Kinders[lNum - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw) && (Vs.Kinders[lNum - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw) && (Vs.Kinders[lNum - 1].SoortOnderwijs != TSoortOnderwijs.soOverig))
                         {
                             iFoutCode = 20;
-                            return iFoutCode;
+                            goto Einde;
                         }
                     }
                     else
@@ -395,7 +395,7 @@ namespace VTLB
                         iFoutCode = 22;
                         GTxt = Vs.Inv.kndInwonendAantal.ToString(); ;
                         GCode = Vs.Kinders.Count;
-                        return iFoutCode;
+                        goto Einde;
                     }
                 }
                 GCode = 0;
@@ -407,13 +407,13 @@ namespace VTLB
                 if (0 < Vs.Inv.algUitgHuur && 0 < Vs.Inv.algUitgHypotheek_Erfpacht)
                 {
                     iFoutCode = 15;
-                    return iFoutCode;
+                    goto Einde;
                 }
 
                 if ((Vs.Inv.schUitgAutoNoodzakelijk == TJaNee.jnJa) && (Vs.Inv.schUitgAantalKmPerJaar <= 0))
                 {
                     iFoutCode = 14;
-                    return iFoutCode;
+                    goto Einde;
                 }
 
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
@@ -421,7 +421,7 @@ namespace VTLB
                     if ((Vs.Inv.parUitgAutoNoodzakelijk == TJaNee.jnJa) && (Vs.Inv.parUitgAantalKmPerJaar <= 0))
                     {
                         iFoutCode = 13;
-                        return iFoutCode;
+                        goto Einde;
                     }
 
                     if (Vs.Inv.schGemeenschapVanGoederen == TJaNee.jnJa)
@@ -431,7 +431,7 @@ namespace VTLB
                         if ((Vs.Inv.schJaarHuwelijk <= 0) || (Vs.Inv.schJaarHuwelijk < VelsaLio.kDatumTijd.GeefJaar(Vs.Inv.schGeboortedatum)) || (Vs.Inv.schJaarHuwelijk < VelsaLio.kDatumTijd.GeefJaar(Vs.Inv.parGeboortedatum)) || (Vs.Inv.schJaarHuwelijk > VelsaLio.kDatumTijd.GeefJaar(Vs.Inv.berDatumBerekening)))
                         {
                             iFoutCode = 23;
-                            return iFoutCode;
+                            goto Einde;
                         }
                     }
                 }
@@ -442,6 +442,7 @@ namespace VTLB
                     iFoutCode = Vs.FoutMelden(iFoutCode, Txt, GCode, GTxt);
             }
 
+        Einde:
             return iFoutCode;
         }
 
