@@ -347,7 +347,7 @@ namespace VTLB
                     Vs.LocalLog("VTLB.dll: Vs.Inv.schGeboortedatum == " + kConv.IntToStr(Vs.Inv.schGeboortedatum), false);
                     iRet = 10;
                     k = Vs.Inv.schGeboortedatum;
-                    return iRet;
+                    goto EindeControle;
                 }
 
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
@@ -357,7 +357,7 @@ namespace VTLB
                         Vs.LocalLog("VTLB.dll: Vs.Inv.parGeboortedatum == " + kConv.IntToStr(Vs.Inv.parGeboortedatum), false);
                         iRet = 11;
                         k = Vs.Inv.parGeboortedatum;
-                        return iRet;
+                        goto EindeControle;
                     }
                 }
 
@@ -372,7 +372,7 @@ namespace VTLB
                         Vs.LocalLog("VTLB.dll: schOpgenomenInInrichting=" + Vs.Inv.schOpgenomenInInrichting.ToString(), false);
                         Vs.LocalLog("VTLB.dll: parhOpgenomenInInrichting=" + Vs.Inv.parOpgenomenInInrichting.ToString(), false);
                         // Schuldenaar en/of partner ontvangt wel of geen bijstandsuitkering                 EnkelAlleen
-                        iRet = 25; return iRet;
+                        iRet = 25; goto EindeControle;
                     }
 
                     // KM-447u: Als schuldenaar én partner in een instelling zitten móeten alle kosten op nul gezet worden.
@@ -385,7 +385,7 @@ namespace VTLB
                             Vs.LocalLog("VTLB.dll: schUitgKosteninrichting=" + Vs.Inv.schUitgKosteninrichting.ToString(), false);
                             Vs.LocalLog("VTLB.dll: parUitgKosteninrichting=" + Vs.Inv.parUitgKosteninrichting.ToString(), false);
                             // Bijdrageplichtige kosten instelling-verblijf schuldenaar en/of partner         ErrAlle
-                            iRet = 26; return iRet;
+                            iRet = 26; goto EindeControle;
                         }
                     }
                 }
@@ -398,14 +398,14 @@ namespace VTLB
                     iRet = 22;
                     ecStrComplementTxt = kConv.IntToStr(Vs.Inv.kndInwonendAantal);
                     k = Vs.Inv.kndInwonendAantal;
-                    return iRet;
+                    goto EindeControle;
                 }
 
                 if (Vs.Inv.kndInwonendAantal > 20)
                 {
                     iRet = 21; // Maximaal 20 kinderen mogelijk
                     k = Vs.Inv.kndInwonendAantal;
-                    return iRet;
+                    goto EindeControle;
                 }
 
                 for (int i = ((Vs.Inv.kndInwonendAantal <= 20) ? Vs.Inv.kndInwonendAantal : 20); i > 0; i--)
@@ -419,7 +419,7 @@ namespace VTLB
                             Vs.LocalLog("VTLB.dll: Kind[" + kConv.IntToStr(i) + "].GeboorteDatum == " + kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum), false);
                             iRet = 12;
                             ecStrComplementTxt = kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum);
-                            return iRet;
+                            goto EindeControle;
                         }
 
                         // A child under 18 must have one of these four education types, otherwise
@@ -429,7 +429,7 @@ namespace VTLB
                             Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw && Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)
                         {
                             iRet = 20;
-                            return iRet;
+                            goto EindeControle;
                         }
                     }
                     else
@@ -437,7 +437,7 @@ namespace VTLB
                         iRet = 22;
                         ecStrComplementTxt = kConv.IntToStr(Vs.Inv.kndInwonendAantal);
                         k = Vs.Kinders.Count;
-                        return iRet;
+                        goto EindeControle;
                     }
                 }
                 k = 0;
@@ -451,7 +451,7 @@ namespace VTLB
                 // as exclusive.
                 if (Vs.Inv.algUitgHuur > 0 && Vs.Inv.algUitgHypotheek_Erfpacht > 0)
                 {
-                    iRet = 15; return iRet;
+                    iRet = 15; goto EindeControle;
                 }
 
                 // -------------------------------------------------------------------------------
@@ -459,13 +459,13 @@ namespace VTLB
                 // -------------------------------------------------------------------------------
                 if (Vs.Inv.schUitgAutoNoodzakelijk == TJaNee.jnJa && Vs.Inv.schUitgAantalKmPerJaar <= 0)
                 {
-                    iRet = 14; return iRet;
+                    iRet = 14; goto EindeControle;
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
                 {
                     if (Vs.Inv.parUitgAutoNoodzakelijk == TJaNee.jnJa && Vs.Inv.parUitgAantalKmPerJaar <= 0)
                     {
-                        iRet = 13; return iRet;
+                        iRet = 13; goto EindeControle;
                     }
 
                     if (Vs.Inv.schGemeenschapVanGoederen == TJaNee.jnJa)
@@ -476,7 +476,7 @@ namespace VTLB
                                     || Vs.Inv.schJaarHuwelijk > kDatumTijd.GeefJaar(Vs.Inv.berDatumBerekening))
                         {
                             iRet = 23;
-                            return iRet;
+                            goto EindeControle;
                         }
                     }
                 }
@@ -486,7 +486,7 @@ namespace VTLB
                     // with code 27.
                     if (Vs.Inv.algUitgGezamenlijkeCorrectieOverig > 0 || Vs.veExtra.algGezamenlijkeToelichting != "")
                     {
-                        iRet = 27; return iRet;
+                        iRet = 27; goto EindeControle;
                     }
                 }
             }
@@ -498,6 +498,7 @@ namespace VTLB
                 }
             }
 
+        EindeControle:
             return iRet;
         }
 
