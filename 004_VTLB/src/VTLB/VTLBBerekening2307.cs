@@ -2187,7 +2187,7 @@ namespace VTLB
                     if (aOutput4V > rArmoedenorm)
                         rParVrijTeLaten = rArmoedenorm;
                     else
-                        rSchVrijTeLaten = Vs.Uit.inkSchTotaalVoorRegelingExVT;
+                        rParVrijTeLaten = aOutput4V;
                 }
 
                 if (cGemeenGoed == "B" && bVerdeling && bSamenInRegeling)
