@@ -2475,7 +2475,7 @@ namespace VTLB
                     if (cSchInkomen > cBijstandsnormHalf)
                         cToeslagMaal0950 = cBijstandsnormHalf;
                     else
-                        rNorm = Vs.Uit.inkSchTotaalVoorRegelingExVT;
+                        cToeslagMaal0950 = cSchInkomen;
                 }
 
                 if (cGemeenGoed == "B" && bVerdeling && bSamenInRegeling)
