@@ -356,6 +356,8 @@ namespace VTLB
             cExtraDatum = "";
             try
             {
+                int Controleer()
+                {
                 //
                 // start WSNP controles
                 //
@@ -563,6 +565,9 @@ namespace VTLB
                         return iRestantCode;
                     }
                 }
+                return iRestantCode;
+                }
+                Controleer();
             }
             finally
             {
@@ -2241,7 +2246,7 @@ namespace VTLB
                     cParInkMax = tempNorm;
                 } else
                 {
-                    cSchInkMax = Vs.Uit.inkSchTotaalVoorRegelingExVT;
+                    cParInkMax = cInkSchGecorrigeerd;
                 }
             }
             if (cGemeenGoed == "B" && bVerdeling && bSamenInRegeling) {
