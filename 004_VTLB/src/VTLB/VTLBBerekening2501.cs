@@ -307,8 +307,8 @@ namespace VTLB
         }
 
         /// <summary>
-        /// Checks the input in a fixed order and stops at the first failure. The finally block
-        /// passes the error code to FoutMelden, so the returned value is FoutMelden's result, not
+        /// Checks the input in a fixed order and stops at the first failure. The error code of
+        /// that failure is passed to FoutMelden, so the returned value is FoutMelden's result, not
         /// the raw code.
         /// </summary>
         public static int ControleerInvoer()
@@ -328,7 +328,7 @@ namespace VTLB
             iVar = 0;
             TVar = "";
 
-            try
+            Func<int> controle = () =>
             {
                 // A WSNP date must convert to a date string and must not lie in the future; 0
                 // means the date was not given.
@@ -595,12 +595,11 @@ namespace VTLB
                         return iErr;
                     }
                 }
-            }
-            finally
-            {
-                if (iErr != 0)
-                    iErr = Vs.FoutMelden(iErr, M, iVar, TVar);
-            }
+                return iErr;
+            };
+            iErr = controle();
+            if (iErr != 0)
+                iErr = Vs.FoutMelden(iErr, M, iVar, TVar);
             return iErr;
         }
 
@@ -2446,7 +2445,7 @@ namespace VTLB
                 if (inkSchTotaalVoorRegeling > DeelTotaal)
                     ParDeel = DeelTotaal;
                 else
-                    FracDeel = Vs.Uit.inkSchTotaalVoorRegelingExVT;
+                    ParDeel = inkSchTotaalVoorRegeling;
             }
             if (cGemeenGoed == "B" && bVerdeling && bSamenInRegeling)
             {
