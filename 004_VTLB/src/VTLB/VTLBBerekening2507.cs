@@ -303,6 +303,8 @@ namespace VTLB
             sLogTmp1 = "";
             try
             {
+                iInvoerminReq = ((Func<int>)(() =>
+                {
                 // A date field is accepted as 0 (not filled in). A non-zero date is rejected when
                 // it cannot be formatted or when it lies after today.
                 if (Vs.veExtra.schDatumToepWsnp > 0)
@@ -563,6 +565,8 @@ namespace VTLB
                         return iInvoerminReq;
                     }
                 }
+                return iInvoerminReq;
+                }))();
             }
             finally
             {
