@@ -305,7 +305,7 @@ namespace VTLB
 			foutString = "";
 			foutstring2 = "";
 
-			try
+			Func<int> controles = () =>
 			{
 				// controle 0
 				if (Vs.veExtra.schDatumToepWsnp > 0)
@@ -639,7 +639,13 @@ namespace VTLB
 						return foutint;
 					}
 				}
-			} // try
+				return foutint;
+			}; // controles
+
+			try
+			{
+				foutint = controles();
+			}
 			finally
 			{
 				if (foutint != 0)
