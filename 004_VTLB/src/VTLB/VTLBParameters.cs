@@ -919,6 +919,7 @@ namespace VTLB
                                     Vs.Parameter[151] = 184.08;
                                             Vs.Parameter[152] = 103.25;
                                             Vs.Parameter[69] = 42.50;// leeftijdsgrens onderhoudstoeslag
+                                            Vs.Parameter[90] = 18;//participatiewet: minimum leeftijd voor verhoging AO bij blijvende uitval
                                             Vs.Parameter[70] = 200.69;// bored-bedrag onderhoudstoeslag 
 
 
