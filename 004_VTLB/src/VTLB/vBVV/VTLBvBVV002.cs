@@ -740,8 +740,10 @@ namespace Vtlb.vBVV
                             else
                             {
                                 // If the call threw, the exception text is already in Meldingen.
-                                // The loop continues.
+                                // The loop ends after this pass.
                                 csvBVVAlg.Log(LogPrefix + "reponse==null", false);
+                                iWelkeStap = aantalSchDos;
+                                stap = aantalSchDos;
                             }
                         }
                         else
