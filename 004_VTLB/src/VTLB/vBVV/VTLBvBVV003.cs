@@ -407,6 +407,7 @@ namespace Vtlb.vBVV
                         csvBVVAlg.Log(iWelkeStap, LogPrefix + "RequestContent");
 
                         req.Schuldenaar.Leefsituatie.LandIngeschreven = Vtlb.vBvvPortaal003.LandIngeschreven.u_woont_in_nederland;
+                        req.Schuldenaar.VerblijfInInrichting = null;
 
                         if (bPartnerDeel == false)
                         {
@@ -415,8 +416,8 @@ namespace Vtlb.vBVV
                             if (Inv.schOpgenomenInInrichting == VTLB.TJaNee.jnJa)
                             {
                                 // The institution data is set only when the person is in an
-                                // institution. In a later step the object from an earlier step
-                                // stays on req, because it is never cleared.
+                                // institution. It is cleared at the start of every step, so no
+                                // object from an earlier step stays on req.
                                 req.Schuldenaar.VerblijfInInrichting = new Vtlb.vBvvPortaal003.VerblijfInInrichting();
                                 req.Schuldenaar.VerblijfInInrichting.SchuldenaarVerblijftInInrichting = true;
                                 req.Schuldenaar.VerblijfInInrichting.KostenVerzorgingVerpleging =
@@ -576,15 +577,14 @@ namespace Vtlb.vBVV
                             try
                             {
                                 // If this call throws, res stays null. The error is recorded and
-                                // the loop goes on with the next step.
+                                // the loop ends after this step.
                                 res = vrVTLBvBVV003.submitBerekenBVV(req);
                                 csvBVVAlg.Log(iWelkeStap, LogPrefix + "After submitBerekenBVV");
                             }
                             catch (Exception ex)
                             {
                                 oReturn.Succes = false;
-                                // Every step writes into Meldingen. When more than one step fails,
-                                // only the last error remains.
+                                stap = aantalStappen;
                                 oReturn.Meldingen = "00000\tfout\tBerekenBVV - Stap " + iWelkeStap.ToString() + "- Exception" +
                                     csvBVVAlg.sSaveLocation + " " + ex.Message + "\nLast request: '" +
                                     csvBVVAlg.txtLastRequest + "\nLast response: '" + csvBVVAlg.txtLastResponse +
@@ -804,6 +804,7 @@ namespace Vtlb.vBVV
                                     }
 
                                     iWelkeStap = aantalStappen;
+                                    stap = aantalStappen;
                                 }
                             }
                             else
