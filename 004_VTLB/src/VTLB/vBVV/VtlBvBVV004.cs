@@ -396,6 +396,7 @@ namespace Vtlb.vBVV
                         csvBVVAlg.Log(iWelkeStap, LogPrefix + "RequestContent");
                         // Z-N017.4
                         req.Schuldenaar.Leefsituatie.LandIngeschreven = Vtlb.vBvvPortaal004.LandIngeschreven.u_woont_in_nederland;
+                        req.Schuldenaar.VerblijfInInrichting = null;
 
                         // Input Schuldenaar
                         if (!PartnerHoog)
@@ -549,8 +550,8 @@ namespace Vtlb.vBVV
                             csvBVVAlg.Log(iWelkeStap, LogPrefix + "submitBerekenBVV");
                             // A failed call is recorded in Meldingen with step number, save
                             // location and the last request and response. resp then stays null, so
-                            // the response block below is skipped, and the loop continues with the
-                            // next step.
+                            // the response block below is skipped, and the remaining steps are
+                            // skipped as well.
                             try
                             {
                                 resp = api004.submitBerekenBVV(req);
@@ -574,6 +575,8 @@ namespace Vtlb.vBVV
                                 }
                                 csvBVVAlg.Log(LogPrefix + csvBVVAlg.txtLastRequest, true);
                                 csvBVVAlg.Log(LogPrefix + csvBVVAlg.txtLastResponse, true);
+                                iWelkeStap = iMaxStap;
+                                iStap = iMaxStap;
                             }
 
                             #region Response
