@@ -737,6 +737,7 @@ namespace Vtlb.vBVV
                             {
                                 // reponse==null
                                 csvBVVAlg.Log("reponse==null", false);
+                                iStap = iAantalStappen;
                             }
                         }
                         else
