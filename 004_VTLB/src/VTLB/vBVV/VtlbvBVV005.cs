@@ -435,6 +435,7 @@ namespace Vtlb.vBVV
 
                         // Whoever is garnished in this pass is sent as Schuldenaar, so in a
                         // swapped pass the partner's institution data is sent under that name.
+                        req.Schuldenaar.VerblijfInInrichting = null;
                         if (!bSwapTussenSchuldEnPartner)
                         {
                             csvBVVAlg.Log(LogPrefix + "Schuldenaar gegevens gebruiken", false);
@@ -580,9 +581,8 @@ namespace Vtlb.vBVV
                             csvBVVAlg.Log(iWelkeStap, LogPrefix + "submitBerekenBVV", false, false);
                             try
                             {
-                                // A failed call is caught here and the loop goes on to the next
-                                // pass with a null response. Resp then keeps Succes=false and this
-                                // error text, unless a later pass overwrites them.
+                                // A failed call is caught here and ends the loop after this pass.
+                                // Resp then keeps Succes=false and this error text.
                                 reponse = testsvc.submitBerekenBVV(req);
                                 csvBVVAlg.Log(iWelkeStap, LogPrefix + "After submitBerekenBVV", false, false);
                             }
@@ -590,6 +590,7 @@ namespace Vtlb.vBVV
                             {
                                 Resp.Succes = false;
                                 Resp.Meldingen = "00000" + "\t" + "fout" + "\t" + "BerekenBVV - Stap " + iWelkeStap.ToString() + "- Exception" + csvBVVAlg.sSaveLocation + " " + ex.Message + "\nLast request: '" + csvBVVAlg.txtLastRequest + "\nLast response: '" + csvBVVAlg.txtLastResponse + "\n";
+                                lElkeBerekening = iAantalStappen;
 
                                 csvBVVAlg.Log(iWelkeStap, LogPrefix + "BerekenBVV - Exception" + csvBVVAlg.sSaveLocation, true, false);
                                 // The inner exceptions are walked so the root cause is logged, and
@@ -799,7 +800,7 @@ namespace Vtlb.vBVV
                                     Resp.Succes = ReponseSucces;
                                     if (bSwapTussenSchuldEnPartner) Resp.MeldingenPartner = ReponseMeldingen;
                                     else Resp.Meldingen = ReponseMeldingen;
-                                    iWelkeStap = iAantalStappen;
+                                    lElkeBerekening = iAantalStappen;
                                 }
                             }
                             else
