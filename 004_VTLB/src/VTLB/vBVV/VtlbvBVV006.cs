@@ -420,9 +420,10 @@ namespace Vtlb.vBVV
                         //********************************
                         csvBVVAlg.Log(iWelkeStap, LogPrefix + "RequestContent", false, false);
                         // The living country and the institution data are set on the shared
-                        // request object each round. Values set in one round remain on req for
+                        // request object each round. Other values set in one round remain on req for
                         // later rounds.
                         req.Schuldenaar.Leefsituatie.LandIngeschreven = vBvvPortaal006.LandIngeschreven.u_woont_in_nederland;
+                        req.Schuldenaar.VerblijfInInrichting = null;
                         if (!partnerBerekeningUitvoeren)
                         {
                             // schuldenaar
@@ -558,8 +559,8 @@ namespace Vtlb.vBVV
                             csvBVVAlg.Log(iWelkeStap, LogPrefix + "submitBerekenBVV", false, false);
 
                             // A failed call is recorded as an error in Meldingen with the last
-                            // request and response text. The loop carries on: res stays null, so
-                            // this round adds no result.
+                            // request and response text. The loop ends after this round: res stays
+                            // null, so this round adds no result.
                             try
                             {
                                 res = proxy.submitBerekenBVV(req);
@@ -569,6 +570,7 @@ namespace Vtlb.vBVV
                             {
                                 response.Succes = false;
                                 response.Meldingen = "00000\tfout\tBerekenBVV - Stap " + iWelkeStap + "- Exception" + csvBVVAlg.sSaveLocation + " " + ex.Message + "\nLast request: '" + csvBVVAlg.txtLastRequest + "\nLast response: '" + csvBVVAlg.txtLastResponse + "\n";
+                                iBerekeningenAantal = vStap;
 
                                 csvBVVAlg.Log(iWelkeStap, LogPrefix + "BerekenBVV - Exception" + csvBVVAlg.sSaveLocation, true, false);
                                 // Logs the whole chain of inner exceptions, since the outer
@@ -781,7 +783,7 @@ namespace Vtlb.vBVV
                                     else
                                         response.Meldingen = sMelding;
 
-                                    iWelkeStap = iBerekeningenAantal;
+                                    iBerekeningenAantal = vStap;
                                 }
                             }
                             else
