@@ -68,7 +68,7 @@ namespace VelsaLio
 
       	new TAOWLeeftijd{Gebdat = 19641001, Jaar = 2031, Leeftijd = 67, Maanden = 3},
 
-      	new TAOWLeeftijd{Gebdat = 19641001, Jaar = 2032, Leeftijd = 67, Maanden = 3},
+      	new TAOWLeeftijd{Gebdat = 19651001, Jaar = 2032, Leeftijd = 67, Maanden = 3},
 
       	new TAOWLeeftijd{Gebdat = 19661001, Jaar = 2034, Leeftijd = 67, Maanden = 6},
 
@@ -189,7 +189,7 @@ namespace VelsaLio
                     months = 11;
                 }
             }
-            result = years + months / 12;
+            result = years * 12 + months;
 
             return result;
         }
