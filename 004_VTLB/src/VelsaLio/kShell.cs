@@ -27,7 +27,7 @@ namespace VelsaLio
                 // aWaitForExit blocks until it exits, with no timeout.
                 using (Process p = Process.Start(info))
                 {
-                    if (aWaitForExit)
+                    if (aWaitForExit && p != null)
                         p.WaitForExit();
                 }
                 result = true;
