@@ -332,10 +332,9 @@ namespace VTLB
             }
 
             /// <summary>
-            /// Checks the input in a fixed order and returns at the first failing check. The return
-            /// value is the number of that check, such as 10, 11, 22 or 23, or 0 when all checks
-            /// pass. The finally block reports the failure through FoutMelden, but its result goes
-            /// into vRet and is not returned.
+            /// Checks the input in a fixed order and stops at the first failing check. The number of
+            /// that check, such as 10, 11, 22 or 23, is reported through FoutMelden in the finally
+            /// block, and FoutMelden's result is returned. 0 means all checks pass.
             /// </summary>
             public static int ControleerInvoer()
             {
@@ -351,6 +350,8 @@ namespace VTLB
                 Vs.LocalLog("ControleerInvoer");
                 try
                 {
+                    int Controleer()
+                    {
                     // A birth date counts as missing when it is zero or negative, or when
                     // DatumToStr gives no text for it.
                     if (Vs.Inv.schGeboortedatum <= 0 || kConv.DatumToStr(Vs.Inv.schGeboortedatum) == "")
@@ -570,6 +571,9 @@ namespace VTLB
                         lokfnControleerInvoer = vRet;
                         return lokfnControleerInvoer;
                     }
+                    return lokfnControleerInvoer;
+                    }
+                    Controleer();
                 }
                 finally
                 {
@@ -577,7 +581,7 @@ namespace VTLB
                         vRet = Vs.FoutMelden(vRet, vMelding, vMeldingNr, vMeldingTekst);
                 }
 
-                return lokfnControleerInvoer;
+                return vRet;
             }
 
             /// <summary>

@@ -319,6 +319,8 @@ namespace VTLB
 
                 try
                 {
+                    int Controleer()
+                    {
                     // A debtor start date that is given but not printable as a date stops with
                     // code 30 before any other check.
                     if (Vs.veExtra.schDatumToepWsnp > 0 && VelsaLio.kConv.DatumToStr(Vs.veExtra.schDatumToepWsnp) == "")
@@ -569,16 +571,18 @@ namespace VTLB
                     }
 
                     return iFoutmelding;
+                    }
+                    Controleer();
                 }
                 finally
                 {
                     // The finally block passes any error code to FoutMelden along with the date
-                    // and extra text gathered so far. The value returned to the caller has already
-                    // been evaluated before finally runs, so the caller receives the raw code, not
-                    // the FoutMelden result.
+                    // and extra text gathered so far, and the caller receives the FoutMelden
+                    // result.
                     if (iFoutmelding != 0)
                         iFoutmelding = Vs.FoutMelden(iFoutmelding, sFoutLocatie, iDatum, sXtraOmschrijving);
                 }
+                return iFoutmelding;
             }
 
             // =============================================

@@ -300,8 +300,8 @@ namespace VTLB
         }
 
         /// <summary>
-        /// Checks the input in a fixed order and stops at the first problem. The returned code
-        /// identifies it. 0 means valid.
+        /// Checks the input in a fixed order and stops at the first problem. Its code is reported
+        /// through FoutMelden, whose result is returned. 0 means valid.
         /// </summary>
         public static int ControleerInvoer()
         {
@@ -319,6 +319,8 @@ namespace VTLB
             cFoutValStr = "";
             try
             {
+                int Controleer()
+                {
                 // A scheme date counts as set only when it is above zero. A set date must convert
                 // to text and must not lie after today (codes 30–33).
                 if ((Vs.veExtra.schDatumToepWsnp > 0))
@@ -589,6 +591,9 @@ namespace VTLB
                         }
                     }
                 }
+                return iRet;
+                }
+                Controleer();
             }
             finally
             {
