@@ -127,6 +127,28 @@ namespace Vtlb.Tests
             Assert.Equal(-1, uitvoer.berFoutCode);
         }
 
+        [Theory]
+        [InlineData(20230701)]
+        [InlineData(20240101)]
+        [InlineData(20240701)]
+        [InlineData(20250101)]
+        [InlineData(20250701)]
+        [InlineData(20260101)]
+        [InlineData(20260701)]
+        public void MaakVTLBBerekening_FoutOnderMaxFoutniveauRekentDoor(int aVersie)
+        {
+            // Rent and mortgage together is error 15 (level 1): FoutMelden keeps the rent, and
+            // with maximum error level 1 the calculation goes on.
+            TInvoerRecord invoer = Invoer(aVersie);
+            invoer.algUitgHypotheek_Erfpacht = 700;
+            TUitvoerRecord uitvoer;
+            Assert.Equal(15, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+
+            invoer.berMaxFoutniveau = 1;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+            Assert.True(uitvoer.vtlbSchVrijTeLatenBedrag > 0);
+        }
+
         [Fact]
         public void MaakVTLBBerekening_FoutVanPortaalKomtInMeldingen()
         {
