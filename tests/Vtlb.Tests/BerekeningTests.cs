@@ -99,6 +99,14 @@ namespace Vtlb.Tests
             Assert.Equal(0, uitvoerPermanent.bvvWoonlastenCorrectie);
             Assert.Equal(uitvoer.bvvWoonlastenCorrectie, uitvoerPermanent.bvvWoonlastenCorrectiePermanent);
             Assert.Equal(uitvoer.bvvSchBeslagVrijeVoet, uitvoerPermanent.bvvSchBeslagVrijeVoet);
+
+            // A date in the first half of 2023 takes the parameters of that period: 18 months too.
+            invoer = Invoer(20230701);
+            invoer.berDatumBerekening = 20230301;
+            invoer.schPartnerAanwezig = TJaNee.jnNee;
+            invoer.algUitgStartCorrectieWoonlasten = 20230101;
+            Assert.Equal(0, oBerekening.MaakVTLBBerekening(invoer, out uitvoer));
+            Assert.Equal(20240630, uitvoer.bvvWoonlastenEindeCorrectie);
         }
 
         [Fact]
