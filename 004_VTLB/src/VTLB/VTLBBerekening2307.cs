@@ -2130,8 +2130,8 @@ namespace VTLB
                 double rSchVrijTeLaten = 0.0;
                 double rParVrijTeLaten = 0.0;
                 double rVakgeldPercentage = 0.0;
-                double aOutput2V = 0.0;
-                double aOutput4V = 0.0;
+                double rParInkomen = 0.0;
+                double rSchInkomen = 0.0;
                 double rSchVakGeld = 0.0;
                 double rParVakGeld = 0.0;
                 Vs.Uit.vtlbSchBVVPlusNomBedrag = Vs.Uit.bvvSchBeslagVrijeVoet + Vs.Uit.nomSchNominaalBedrag;
@@ -2141,14 +2141,14 @@ namespace VTLB
                 if (Vs.Uit.vtlbParBVVPlusNomBedrag < Vs.Uit.bvvParBeslagVrijeVoet)
                     Vs.Uit.vtlbParBVVPlusNomBedrag = Vs.Uit.bvvParBeslagVrijeVoet;
                 Vs.iVTLBFoutlocatie = 10;
-                aOutput4V = Vs.Uit.inkSchTotaalVoorRegelingExVT;
-                aOutput2V = Vs.Uit.inkParTotaalVoorRegelingExVT;
+                rSchInkomen = Vs.Uit.inkSchTotaalVoorRegelingExVT;
+                rParInkomen = Vs.Uit.inkParTotaalVoorRegelingExVT;
                 if (Vs.Inv.schInkHandmatigeInvoerVT > 0.0)
                 {
                     // With a manual holiday amount the base becomes 0.95 / p × the manual amount.
                     // For example, with p = 0.08 and 200 entered: 0.95 / 0.08 × 200 = 2375.
                     rSchVakGeld = 0.95 / cVakGeldParam * Vs.Inv.schInkHandmatigeInvoerVT;
-                    aOutput4V = rSchVakGeld + Vs.Uit.inkSchWerkZonderAfzVG + Vs.Uit.inkSchUitkeringZW + Vs.Uit.inkSchPensioen + Vs.Uit.inkSchOverigeNettoZonderAfzVG + Vs.Uit.inkSchOverige + Vs.Uit.inkSchTegemoetAutokosten + Vs.Uit.inkSchHeffingskortingen + Vs.Uit.inkSchBelastingteruggaven + Vs.Uit.inkSchKinderalimentatie + Vs.Uit.inkSchGeschatteEindejaarsuitkering + Vs.Uit.inkSchAlimentatie + Vs.Uit.inkSchOnderverhuur + Vs.Uit.inkSchTegemoetInwonenden + Vs.Uit.inkSchAndereInkomens + Vs.Uit.inkSchThuiswerkvergoeding + Vs.Uit.inkSchRepresentatiekostenvergoeding + Vs.Uit.inkSchVergoedingVrachtwagenChauffeurs + Vs.Uit.inkSchOverigNietVoorBvv;
+                    rSchInkomen = rSchVakGeld + Vs.Uit.inkSchWerkZonderAfzVG + Vs.Uit.inkSchUitkeringZW + Vs.Uit.inkSchPensioen + Vs.Uit.inkSchOverigeNettoZonderAfzVG + Vs.Uit.inkSchOverige + Vs.Uit.inkSchTegemoetAutokosten + Vs.Uit.inkSchHeffingskortingen + Vs.Uit.inkSchBelastingteruggaven + Vs.Uit.inkSchKinderalimentatie + Vs.Uit.inkSchGeschatteEindejaarsuitkering + Vs.Uit.inkSchAlimentatie + Vs.Uit.inkSchOnderverhuur + Vs.Uit.inkSchTegemoetInwonenden + Vs.Uit.inkSchAndereInkomens + Vs.Uit.inkSchThuiswerkvergoeding + Vs.Uit.inkSchRepresentatiekostenvergoeding + Vs.Uit.inkSchVergoedingVrachtwagenChauffeurs + Vs.Uit.inkSchOverigNietVoorBvv;
                 }
                 else
                 {
@@ -2158,7 +2158,7 @@ namespace VTLB
                 if (Vs.Inv.parInkHandmatigeInvoerVT > 0.0)
                 {
                     rParVakGeld = 0.95 / cVakGeldParam * Vs.Inv.parInkHandmatigeInvoerVT;
-                    aOutput2V = rParVakGeld + Vs.Uit.inkParWerkZonderAfzVG + Vs.Uit.inkParUitkeringZW + Vs.Uit.inkParPensioen + Vs.Uit.inkParOverigeNettoZonderAfzVG + Vs.Uit.inkParOverige + Vs.Uit.inkParTegemoetAutokosten + Vs.Uit.inkParHeffingskortingen + Vs.Uit.inkParBelastingteruggaven + Vs.Uit.inkParKinderalimentatie + Vs.Uit.inkParGeschatteEindejaarsuitkering + Vs.Uit.inkParAlimentatie + Vs.Uit.inkParOnderverhuur + Vs.Uit.inkParTegemoetInwonenden + Vs.Uit.inkParAndereInkomens + Vs.Uit.inkParThuiswerkvergoeding + Vs.Uit.inkParRepresentatiekostenvergoeding + Vs.Uit.inkParVergoedingVrachtwagenChauffeurs + Vs.Uit.inkParOverigNietVoorBvv;
+                    rParInkomen = rParVakGeld + Vs.Uit.inkParWerkZonderAfzVG + Vs.Uit.inkParUitkeringZW + Vs.Uit.inkParPensioen + Vs.Uit.inkParOverigeNettoZonderAfzVG + Vs.Uit.inkParOverige + Vs.Uit.inkParTegemoetAutokosten + Vs.Uit.inkParHeffingskortingen + Vs.Uit.inkParBelastingteruggaven + Vs.Uit.inkParKinderalimentatie + Vs.Uit.inkParGeschatteEindejaarsuitkering + Vs.Uit.inkParAlimentatie + Vs.Uit.inkParOnderverhuur + Vs.Uit.inkParTegemoetInwonenden + Vs.Uit.inkParAndereInkomens + Vs.Uit.inkParThuiswerkvergoeding + Vs.Uit.inkParRepresentatiekostenvergoeding + Vs.Uit.inkParVergoedingVrachtwagenChauffeurs + Vs.Uit.inkParOverigNietVoorBvv;
                 }
                 else
                 {
@@ -2181,34 +2181,34 @@ namespace VTLB
                     // Half the norm, truncated to cents, is the most either person can have as
                     // free amount. An unknown partner income always uses that half.
                     rArmoedenorm = kFloat.Trunc(Vs.Uit.bvvSch95Bijstandsnorm / 2.0 * 100.0) / 100.0;
-                    if (aOutput2V > rArmoedenorm)
+                    if (rParInkomen > rArmoedenorm)
                         rSchVrijTeLaten = rArmoedenorm;
                     else
-                        rSchVrijTeLaten = aOutput2V;
+                        rSchVrijTeLaten = rParInkomen;
                     if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
                         rSchVrijTeLaten = rArmoedenorm;
                     rArmoedenorm = kFloat.Trunc(Vs.Uit.bvvPar95Bijstandsnorm / 2.0 * 100.0) / 100.0;
-                    if (aOutput4V > rArmoedenorm)
+                    if (rSchInkomen > rArmoedenorm)
                         rParVrijTeLaten = rArmoedenorm;
                     else
-                        rParVrijTeLaten = aOutput4V;
+                        rParVrijTeLaten = rSchInkomen;
                 }
 
                 if (cGemeenGoed == "B" && bVerdeling && bSamenInRegeling)
                 {
                     Vs.iVTLBFoutlocatie = 100;
                     rArmoedenorm = kFloat.Trunc(Vs.Uit.bvvSch95Bijstandsnorm / 2.0 * 100.0) / 100.0;
-                    if (aOutput2V >= rArmoedenorm)
+                    if (rParInkomen >= rArmoedenorm)
                         rSchVrijTeLaten = rArmoedenorm;
                     else
-                        rSchVrijTeLaten = aOutput2V;
+                        rSchVrijTeLaten = rParInkomen;
                     if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
                         rSchVrijTeLaten = rArmoedenorm;
                     rArmoedenorm = kFloat.Trunc(Vs.Uit.bvvPar95Bijstandsnorm / 2.0 * 100.0) / 100.0;
-                    if (aOutput4V >= rArmoedenorm)
+                    if (rSchInkomen >= rArmoedenorm)
                         rParVrijTeLaten = rArmoedenorm;
                     else
-                        rParVrijTeLaten = aOutput4V;
+                        rParVrijTeLaten = rSchInkomen;
                 }
 
                 if (cGemeenGoed == "B" && bVerdeling)
@@ -2217,10 +2217,10 @@ namespace VTLB
                     rArmoedenorm = Vs.Uit.bvvSch95Bijstandsnorm / 2.0;
                     if (rSchVrijTeLaten > rArmoedenorm)
                     {
-                        if (aOutput2V > rArmoedenorm)
+                        if (rParInkomen > rArmoedenorm)
                             rSchVrijTeLaten = rArmoedenorm;
                         else
-                            rSchVrijTeLaten = aOutput2V;
+                            rSchVrijTeLaten = rParInkomen;
                         if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
                             rSchVrijTeLaten = rArmoedenorm;
                     }
@@ -2228,10 +2228,10 @@ namespace VTLB
                     rArmoedenorm = Vs.Uit.bvvPar95Bijstandsnorm / 2.0;
                     if (rParVrijTeLaten > rArmoedenorm)
                     {
-                        if (aOutput4V > rArmoedenorm)
+                        if (rSchInkomen > rArmoedenorm)
                             rParVrijTeLaten = rArmoedenorm;
                         else
-                            rParVrijTeLaten = aOutput4V;
+                            rParVrijTeLaten = rSchInkomen;
                     }
                 }
 

@@ -2385,12 +2385,12 @@ namespace VTLB
                 double cBijstandsnormHalf;
                 double cBijstandsnorm;
                 double cTotalebedrag;
-                double cToeslagMaal0950 = 0;
+                double cParAftrek = 0;
                 double xSchVakGel;
                 double xParVakGel;
                 double cSchInkomen;
                 double cParInkomen;
-                double rNorm = 0;
+                double cSchAftrek = 0;
 
                 Vs.Uit.vtlbSchBVVPlusNomBedrag = Vs.Uit.bvvSchBeslagVrijeVoet + Vs.Uit.nomSchNominaalBedrag;
                 Vs.Uit.vtlbParBVVPlusNomBedrag = Vs.Uit.bvvParBeslagVrijeVoet + Vs.Uit.nomParNominaalBedrag;
@@ -2466,20 +2466,20 @@ namespace VTLB
                     // schuldenaar
                     cBijstandsnormHalf = VelsaLio.kFloat.Trunc(Vs.Uit.bvvSch95Bijstandsnorm / 2 * 100) / 100;
                     if (cParInkomen > cBijstandsnormHalf)
-                        rNorm = cBijstandsnormHalf;
+                        cSchAftrek = cBijstandsnormHalf;
                     else
-                        rNorm = cParInkomen;
+                        cSchAftrek = cParInkomen;
 
                     // hack mbt wachten op werkgever
                     if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
-                        rNorm = cBijstandsnormHalf;
+                        cSchAftrek = cBijstandsnormHalf;
 
                     // partner
                     cBijstandsnormHalf = VelsaLio.kFloat.Trunc(Vs.Uit.bvvPar95Bijstandsnorm / 2 * 100) / 100;
                     if (cSchInkomen > cBijstandsnormHalf)
-                        cToeslagMaal0950 = cBijstandsnormHalf;
+                        cParAftrek = cBijstandsnormHalf;
                     else
-                        cToeslagMaal0950 = cSchInkomen;
+                        cParAftrek = cSchInkomen;
                 }
 
                 if (cGemeenGoed == "B" && bVerdeling && bSamenInRegeling)
@@ -2488,20 +2488,20 @@ namespace VTLB
                     // schuldenaar
                     cBijstandsnormHalf = VelsaLio.kFloat.Trunc(Vs.Uit.bvvSch95Bijstandsnorm / 2 * 100) / 100;
                     if (cParInkomen >= cBijstandsnormHalf)
-                        rNorm = cBijstandsnormHalf;
+                        cSchAftrek = cBijstandsnormHalf;
                     else
-                        rNorm = cParInkomen;
+                        cSchAftrek = cParInkomen;
 
                     // hack mbt wachten op werkgever
                     if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
-                        rNorm = cBijstandsnormHalf;
+                        cSchAftrek = cBijstandsnormHalf;
 
                     // partner
                     cBijstandsnormHalf = VelsaLio.kFloat.Trunc(Vs.Uit.bvvPar95Bijstandsnorm / 2 * 100) / 100;
                     if (cSchInkomen >= cBijstandsnormHalf)
-                        cToeslagMaal0950 = cBijstandsnormHalf;
+                        cParAftrek = cBijstandsnormHalf;
                     else
-                        cToeslagMaal0950 = cSchInkomen;
+                        cParAftrek = cSchInkomen;
                 }
 
                 if (cGemeenGoed == "B" && bVerdeling)
@@ -2509,35 +2509,35 @@ namespace VTLB
                     Vs.iVTLBFoutlocatie = 110;
                     // A second pass limits both shares to the untruncated half of each norm.
                     cBijstandsnormHalf = Vs.Uit.bvvSch95Bijstandsnorm / 2;
-                    if (rNorm > cBijstandsnormHalf)
+                    if (cSchAftrek > cBijstandsnormHalf)
                     {
                         // beide boven 50% eigen norm
                         if (cParInkomen > cBijstandsnormHalf)
-                            rNorm = cBijstandsnormHalf;
+                            cSchAftrek = cBijstandsnormHalf;
                         else
-                            rNorm = cParInkomen;
+                            cSchAftrek = cParInkomen;
                         // hack mbt wachten op werkgever
                         if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
-                            rNorm = cBijstandsnormHalf;
+                            cSchAftrek = cBijstandsnormHalf;
                     }
                     cBijstandsnormHalf = Vs.Uit.bvvPar95Bijstandsnorm / 2;
-                    if (cToeslagMaal0950 > cBijstandsnormHalf)
+                    if (cParAftrek > cBijstandsnormHalf)
                     {
                         // beide boven 50% eigen norm
                         if (cSchInkomen > cBijstandsnormHalf)
-                            cToeslagMaal0950 = cBijstandsnormHalf;
+                            cParAftrek = cBijstandsnormHalf;
                         else
-                            cToeslagMaal0950 = cSchInkomen;
+                            cParAftrek = cSchInkomen;
                     }
                 }
 
-                VTLBFuncties.lokRondAf2(ref rNorm);
-                VTLBFuncties.lokRondAf2(ref cToeslagMaal0950);
+                VTLBFuncties.lokRondAf2(ref cSchAftrek);
+                VTLBFuncties.lokRondAf2(ref cParAftrek);
 
                 // The holiday-pay base is the norm less the other person's share, but no more than
                 // the person's own base. It is grossed up by 1 / 0.95. With 1425 - 600 = 825, a
                 // base of 900 and 825 / 0.95 = 868.42, at 8% this gives 69.47 × 0.95 = 66.00.
-                cBijstandsnorm = Vs.Uit.bvvSch95Bijstandsnorm - rNorm;
+                cBijstandsnorm = Vs.Uit.bvvSch95Bijstandsnorm - cSchAftrek;
 
                 if (xSchVakGel < cBijstandsnorm) cBijstandsnorm = xSchVakGel;
                 cBijstandsnorm = cBijstandsnorm / 0.95;
@@ -2550,7 +2550,7 @@ namespace VTLB
                 Vs.Uit.vtlbSchInhoudVakantieGeld = cTotalebedrag * (cVakGeldParam * cBijstandsnorm);
 
                 Vs.iVTLBFoutlocatie = 20;
-                cBijstandsnorm = Vs.Uit.bvvPar95Bijstandsnorm - cToeslagMaal0950;
+                cBijstandsnorm = Vs.Uit.bvvPar95Bijstandsnorm - cParAftrek;
                 if (xParVakGel < cBijstandsnorm) cBijstandsnorm = xParVakGel;
                 cBijstandsnorm = cBijstandsnorm / 0.95;
 

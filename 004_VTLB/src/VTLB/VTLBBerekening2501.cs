@@ -2330,7 +2330,7 @@ namespace VTLB
             double iVar = 0;
             double cSchBasis = 0;
             double cParBasis = 0;
-            double FracDeel = 0;
+            double SchDeel = 0;
             double ParDeel = 0;
             double DeelTotaal = 0;
             double BedragVTL = 0;
@@ -2435,11 +2435,11 @@ namespace VTLB
                 DeelTotaal = VelsaLio.kFloat.Trunc(Vs.Uit.bvvSch95Bijstandsnorm / 2 * 100) / 100;
                 // begrens het deel wat hij mee een vakantiegeld mag nemen;
                 if (inkParTotaalVoorRegeling > DeelTotaal)
-                    FracDeel = DeelTotaal;
+                    SchDeel = DeelTotaal;
                 else
-                    FracDeel = inkParTotaalVoorRegeling;
+                    SchDeel = inkParTotaalVoorRegeling;
                 if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
-                    FracDeel = DeelTotaal;
+                    SchDeel = DeelTotaal;
 
                 DeelTotaal = VelsaLio.kFloat.Trunc(Vs.Uit.bvvPar95Bijstandsnorm / 2 * 100) / 100;
                 if (inkSchTotaalVoorRegeling > DeelTotaal)
@@ -2453,11 +2453,11 @@ namespace VTLB
                 DeelTotaal = VelsaLio.kFloat.Trunc(Vs.Uit.bvvSch95Bijstandsnorm / 2 * 100) / 100;
                 // begrens het deel wat hij mee een vakantiegeld mag nemen;
                 if (inkParTotaalVoorRegeling >= DeelTotaal)
-                    FracDeel = DeelTotaal;
+                    SchDeel = DeelTotaal;
                 else
-                    FracDeel = inkParTotaalVoorRegeling;
+                    SchDeel = inkParTotaalVoorRegeling;
                 if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
-                    FracDeel = DeelTotaal;
+                    SchDeel = DeelTotaal;
 
                 DeelTotaal = VelsaLio.kFloat.Trunc(Vs.Uit.bvvPar95Bijstandsnorm / 2 * 100) / 100;
                 if (inkSchTotaalVoorRegeling >= DeelTotaal)
@@ -2470,14 +2470,14 @@ namespace VTLB
                 Vs.iVTLBFoutlocatie = 110;
                 // als bedragen te hoog zijn dan iedere voor zich opnemen;
                 DeelTotaal = Vs.Uit.bvvSch95Bijstandsnorm / 2;
-                if (FracDeel > DeelTotaal)
+                if (SchDeel > DeelTotaal)
                 {
                     if (inkParTotaalVoorRegeling > DeelTotaal)
-                        FracDeel = DeelTotaal;
+                        SchDeel = DeelTotaal;
                     else
-                        FracDeel = inkParTotaalVoorRegeling;
+                        SchDeel = inkParTotaalVoorRegeling;
                     if (Vs.Inv.parInkomenBekend == TJaNee.jnNee)
-                        FracDeel = DeelTotaal;
+                        SchDeel = DeelTotaal;
                 }
                 DeelTotaal = Vs.Uit.bvvPar95Bijstandsnorm / 2;
                 if (ParDeel > DeelTotaal)
@@ -2489,11 +2489,11 @@ namespace VTLB
                 }
             }
 
-            VTLBFuncties.lokRondAf2(ref FracDeel);
+            VTLBFuncties.lokRondAf2(ref SchDeel);
             VTLBFuncties.lokRondAf2(ref ParDeel);
 
             //schuldenaar;
-            BedragVTL = Vs.Uit.bvvSch95Bijstandsnorm - FracDeel;
+            BedragVTL = Vs.Uit.bvvSch95Bijstandsnorm - SchDeel;
             if (cSchBasis < BedragVTL)
                 BedragVTL = cSchBasis;
             // bedrag omrekenen naar BVV (vermenigvuldig met 95%);
