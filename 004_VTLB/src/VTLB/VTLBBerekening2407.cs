@@ -38,7 +38,7 @@ namespace VTLB
         /// </summary>
         public static int DoVTLBBerekening2407()
         {
-            int iRestantCode = 0;
+            int iFoutCode = 0;
             int j = 0;
             int iErr = 0;
 
@@ -67,8 +67,8 @@ namespace VTLB
             iErr = ControleerInvoer();
             if (iErr != 0)
             {
-                iRestantCode = iErr;
-                return iRestantCode;
+                iFoutCode = iErr;
+                return iFoutCode;
             }
             
             //
@@ -116,8 +116,8 @@ namespace VTLB
                     iErr = Vs.FoutMelden(24, "", 0, "");
                     if (iErr != 0)
                     {
-                        iRestantCode = iErr;
-                        return iRestantCode;
+                        iFoutCode = iErr;
+                        return iFoutCode;
                     }
                 }
             } else {
@@ -202,8 +202,8 @@ namespace VTLB
                 iErr = Vs.FoutMelden(10, ex.Message, 0, "");
                 if (iErr != 0)
                 {
-                    iRestantCode = iErr;
-                    return iRestantCode;
+                    iFoutCode = iErr;
+                    return iFoutCode;
                 }
             }
 
@@ -237,8 +237,8 @@ namespace VTLB
                     iErr = Vs.FoutMelden(11, ex.Message, 0, "");
                     if (iErr != 0)
                     {
-                        iRestantCode = iErr;
-                        return iRestantCode;
+                        iFoutCode = iErr;
+                        return iFoutCode;
                     }
                 }
             }
@@ -332,7 +332,7 @@ namespace VTLB
             VrijTeLaten();
             RondAllesAf();
 
-            return iRestantCode;
+            return iFoutCode;
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace VTLB
             int iCode;
             string cExtraDatum;
             int j;
-            int iRestantCode = 0;
+            int iFoutCode = 0;
 
             Vs.sVTLBFoutlocatie = "ControleerInvoer";
             Vs.LocalLog(Vs.sVTLBFoutlocatie, false);
@@ -367,9 +367,9 @@ namespace VTLB
                     if (kConv.DatumToStr(Vs.veExtra.schDatumToepWsnp) == "" || Vs.veExtra.schDatumToepWsnp > kDatumTijd.Vandaag())
                     {
                         Vs.LocalLog($"Vs.veExtra.schDatumToepWsnp == {kConv.IntToStr(Vs.veExtra.schDatumToepWsnp)}", false);
-                        iRestantCode = 30;
+                        iFoutCode = 30;
                         iCode = Vs.veExtra.schDatumToepWsnp;
-                        return iRestantCode;
+                        return iFoutCode;
                     }
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa && Vs.Inv.schSamenInRegeling == TJaNee.jnJa) {
@@ -377,9 +377,9 @@ namespace VTLB
                         if (kConv.DatumToStr(Vs.veExtra.parDatumToepWsnp) == "" || Vs.veExtra.parDatumToepWsnp > kDatumTijd.Vandaag())
                         {
                             Vs.LocalLog($"Vs.veExtra.parDatumToepWsnp == {kConv.IntToStr(Vs.veExtra.parDatumToepWsnp)}");
-                            iRestantCode = 31;
+                            iFoutCode = 31;
                             iCode = Vs.veExtra.parDatumToepWsnp;
-                            return iRestantCode;
+                            return iFoutCode;
                         }
                     }
                 }
@@ -387,9 +387,9 @@ namespace VTLB
                     if (kConv.DatumToStr(Vs.veExtra.schStartdatumLptWsnp) == "" || Vs.veExtra.schStartdatumLptWsnp > kDatumTijd.Vandaag())
                     {
                         Vs.LocalLog($"Vs.veExtra.schStartdatumLptWsnp == {kConv.IntToStr(Vs.veExtra.schStartdatumLptWsnp)}");
-                        iRestantCode = 32;
+                        iFoutCode = 32;
                         iCode = Vs.veExtra.schStartdatumLptWsnp;
-                        return iRestantCode;
+                        return iFoutCode;
                     }
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa && Vs.Inv.schSamenInRegeling == TJaNee.jnJa) {
@@ -397,9 +397,9 @@ namespace VTLB
                         if (kConv.DatumToStr(Vs.veExtra.parStartdatumLptWsnp) == "" || Vs.veExtra.parStartdatumLptWsnp > kDatumTijd.Vandaag())
                         {
                             Vs.LocalLog($"Vs.veExtra.parStartdatumLptWsnp == {kConv.IntToStr(Vs.veExtra.parStartdatumLptWsnp)}");
-                            iRestantCode = 33;
+                            iFoutCode = 33;
                             iCode = Vs.veExtra.parStartdatumLptWsnp;
-                            return iRestantCode;
+                            return iFoutCode;
                         }
                     }
                 }
@@ -409,16 +409,16 @@ namespace VTLB
                 //
                 if (Vs.Inv.schGeboortedatum <= 0 || kConv.DatumToStr(Vs.Inv.schGeboortedatum) == "") {
                     Vs.LocalLog($"Vs.Inv.schGeboortedatum == {kConv.IntToStr(Vs.Inv.schGeboortedatum)}", false);
-                    iRestantCode = 10;
+                    iFoutCode = 10;
                     iCode = Vs.Inv.schGeboortedatum;
-                    return iRestantCode;
+                    return iFoutCode;
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa) {
                     if (Vs.Inv.parGeboortedatum <= 0 || kConv.DatumToStr(Vs.Inv.parGeboortedatum) == "") {
                         Vs.LocalLog($"Vs.Inv.parGeboortedatum == {kConv.IntToStr(Vs.Inv.parGeboortedatum)}", false);
-                        iRestantCode = 11;
+                        iFoutCode = 11;
                         iCode = Vs.Inv.parGeboortedatum;
-                        return iRestantCode;
+                        return iFoutCode;
                     }
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa) {
@@ -427,8 +427,8 @@ namespace VTLB
                         || Vs.Inv.schOpgenomenInInrichting == TJaNee.jnNee && Vs.Inv.parOpgenomenInInrichting == TJaNee.jnJa) {
                         Vs.LocalLog($"schOpgenomenInInrichting={Vs.Inv.schOpgenomenInInrichting}", false);
                         Vs.LocalLog($"parhOpgenomenInInrichting={Vs.Inv.parOpgenomenInInrichting}", false);
-                        iRestantCode = 25;
-                        return iRestantCode;
+                        iFoutCode = 25;
+                        return iFoutCode;
                     }
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa) {
@@ -441,27 +441,27 @@ namespace VTLB
                         Vs.LocalLog($"parOpgenomenInInrichting={Vs.Inv.parOpgenomenInInrichting}", false);
                         Vs.LocalLog($"schUitgKosteninrichting={Vs.Inv.schUitgKosteninrichting}", false);
                         Vs.LocalLog($"parUitgKosteninrichting={Vs.Inv.parUitgKosteninrichting}", false);
-                        iRestantCode = 26;
-                        return iRestantCode;
+                        iFoutCode = 26;
+                        return iFoutCode;
                     } else if (Vs.Inv.schInkWerkEx.Auto > 0 || Vs.Inv.parInkWerkEx.Auto > 0)
                     {
                         Vs.LocalLog($"schInkWerkEx.Auto={Vs.Inv.schInkWerkEx.Auto}", false);
                         Vs.LocalLog($"parInkWerkEx.Auto={Vs.Inv.parInkWerkEx.Auto}", false);
-                        iRestantCode = 28;
-                        return iRestantCode;
+                        iFoutCode = 28;
+                        return iFoutCode;
                     } else if (Vs.Inv.schInkWerkEx.Auto > 0 || Vs.Inv.parInkWerkEx.Auto > 0)
                     {
                         Vs.LocalLog($"schInkWerkEx.Auto={Vs.Inv.schInkWerkEx.Auto}", false);
                         Vs.LocalLog($"parInkWerkEx.Auto={Vs.Inv.parInkWerkEx.Auto}", false);
-                        iRestantCode = 28;
-                        return iRestantCode;
+                        iFoutCode = 28;
+                        return iFoutCode;
                     }
                     else if (Vs.Inv.schInkWerkZonderAfzVGEx.Auto > 0 || Vs.Inv.parInkWerkZonderAfzVGEx.Auto > 0)
                     {
                         Vs.LocalLog($"schInkWerkZonderAfzVGEx.Auto={Vs.Inv.schInkWerkZonderAfzVGEx.Auto}", false);
                         Vs.LocalLog($"parInkWerkZonderAfzVGEx.Auto={Vs.Inv.parInkWerkZonderAfzVGEx.Auto}", false);
-                        iRestantCode = 28;
-                        return iRestantCode;
+                        iFoutCode = 28;
+                        return iFoutCode;
                     }
                 }
                 else
@@ -471,28 +471,28 @@ namespace VTLB
                     if (Vs.Inv.schInkWerkEx.Auto > 0 && Vs.Inv.schInkWerk <= 0 && Vs.Inv.schInkWerkEx.Netto <= 0)
                     {
                         Vs.LocalLog($"schInkWerkEx.Auto={Vs.Inv.schInkWerkEx.Auto}", false);
-                        iRestantCode = 29;
-                        return iRestantCode;
+                        iFoutCode = 29;
+                        return iFoutCode;
                     } else if (Vs.Inv.schInkWerkZonderAfzVGEx.Auto > 0 && Vs.Inv.schInkWerkZonderAfzVG <= 0 && Vs.Inv.schInkWerkZonderAfzVGEx.Netto <= 0)
                     {
                         Vs.LocalLog($"schInkWerkZonderAfzVGEx.Auto={Vs.Inv.schInkWerkZonderAfzVGEx.Auto}", false);
-                        iRestantCode = 29;
-                        return iRestantCode;
+                        iFoutCode = 29;
+                        return iFoutCode;
                     }
                 }
                 // The entered number of children must match the list, with at most 20. Each child
                 // needs a valid birth date, and a child under 18 may only have a secondary or
                 // unknown school type.
                 if (Vs.Inv.kndInwonendAantal != Vs.Kinders.Count) {
-                    iRestantCode = 22;
+                    iFoutCode = 22;
                     cExtraDatum = kConv.IntToStr(Vs.Inv.kndInwonendAantal);
                     iCode = Vs.Inv.kndInwonendAantal;
-                    return iRestantCode;
+                    return iFoutCode;
                 }
                 if (Vs.Inv.kndInwonendAantal > 20) {
-                    iRestantCode = 21;
+                    iFoutCode = 21;
                     iCode = Vs.Inv.kndInwonendAantal;
-                    return iRestantCode;
+                    return iFoutCode;
                 }
                 j = Vs.Inv.kndInwonendAantal;
                 if (Vs.Inv.kndInwonendAantal > 20)
@@ -504,9 +504,9 @@ namespace VTLB
                     if (j <= Vs.Kinders.Count) {
                         if (Vs.Kinders[j - 1].GeboorteDatum <= 0 || kConv.DatumToStr(Vs.Kinders[j - 1].GeboorteDatum) == "") {
                             Vs.LocalLog($"Kind[{kConv.IntToStr(j)}].GeboorteDatum == {kConv.IntToStr(Vs.Kinders[j - 1].GeboorteDatum)}", false);
-                            iRestantCode = 12;
+                            iFoutCode = 12;
                             cExtraDatum = kConv.IntToStr(Vs.Kinders[j - 1].GeboorteDatum);
-                            return iRestantCode;
+                            return iFoutCode;
                         }
                         if (VTLBFuncties.Leeftijd(Vs.Kinders[j - 1].GeboorteDatum, Vs.iGewensteBerekeningsDatum) < 18)
                         {
@@ -515,17 +515,17 @@ namespace VTLB
                                 && Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw
                                 && Vs.Kinders[j - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)
                             {
-                                iRestantCode = 20;
-                                return iRestantCode;
+                                iFoutCode = 20;
+                                return iFoutCode;
                             }
                         }
                     }
                     else
                     {
-                        iRestantCode = 22;
+                        iFoutCode = 22;
                         cExtraDatum = kConv.IntToStr(Vs.Inv.kndInwonendAantal);
                         iCode = Vs.Kinders.Count;
-                        return iRestantCode;
+                        return iFoutCode;
                     }
                     j = j - 1;
                 }
@@ -533,19 +533,19 @@ namespace VTLB
                 Vs.sVTLBFoutlocatie = "controle invoer+";
                 // Rent and mortgage together are rejected. A necessary car requires kilometres.
                 if (Vs.Inv.algUitgHuur > 0 && Vs.Inv.algUitgHypotheek_Erfpacht > 0) {
-                    iRestantCode = 15;
-                    return iRestantCode;
+                    iFoutCode = 15;
+                    return iFoutCode;
                 }
                 if (Vs.Inv.schUitgAutoNoodzakelijk == TJaNee.jnJa && !(Vs.Inv.schUitgAantalKmPerJaar > 0))
                 {
-                    iRestantCode = 14;
-                    return iRestantCode;
+                    iFoutCode = 14;
+                    return iFoutCode;
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa) {
                     if (Vs.Inv.parUitgAutoNoodzakelijk == TJaNee.jnJa && !(Vs.Inv.parUitgAantalKmPerJaar > 0))
                     {
-                        iRestantCode = 13;
-                        return iRestantCode;
+                        iFoutCode = 13;
+                        return iFoutCode;
                     }
                     if (Vs.Inv.schGemeenschapVanGoederen == TJaNee.jnJa) {
                         // The marriage year must be set, not before either birth year, and not
@@ -553,28 +553,28 @@ namespace VTLB
                         if (!(Vs.Inv.schJaarHuwelijk > 0 && Vs.Inv.schJaarHuwelijk >= kDatumTijd.GeefJaar(Vs.Inv.schGeboortedatum)
                             && Vs.Inv.schJaarHuwelijk >= kDatumTijd.GeefJaar(Vs.Inv.parGeboortedatum)) || Vs.Inv.schJaarHuwelijk > kDatumTijd.GeefJaar(Vs.Inv.berDatumBerekening))
                         {
-                            iRestantCode = 23;
-                            return iRestantCode;
+                            iFoutCode = 23;
+                            return iFoutCode;
                         }
                     }
                 } else {
                     // Joint overige corrections without a partner are rejected with code 27.
                     if (Vs.Inv.algUitgGezamenlijkeCorrectieOverig > 0 || Vs.veExtra.algGezamenlijkeToelichting != "")
                     {
-                        iRestantCode = 27;
-                        return iRestantCode;
+                        iFoutCode = 27;
+                        return iFoutCode;
                     }
                 }
-                return iRestantCode;
+                return iFoutCode;
                 }
                 Controleer();
             }
             finally
             {
-                if (iRestantCode != 0)
-                    iRestantCode = Vs.FoutMelden(iRestantCode, cExtraTekst, iCode, cExtraDatum);
+                if (iFoutCode != 0)
+                    iFoutCode = Vs.FoutMelden(iFoutCode, cExtraTekst, iCode, cExtraDatum);
             }
-            return iRestantCode;
+            return iFoutCode;
         }
         private static void CorZiekten()
         {

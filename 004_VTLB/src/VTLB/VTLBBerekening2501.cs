@@ -317,16 +317,16 @@ namespace VTLB
             Vs.sVTLBFoutlocatie = "ControleerInvoer";
             Vs.LocalLog(Vs.sVTLBFoutlocatie);
 
-            string M = "";
-            int iVar = 0;
-            string TVar = "";
+            string sMelding = "";
+            int iMeldingNr = 0;
+            string sMeldingTekst = "";
 
             int iErr = 0;
             int i = 0;
 
-            M = "";
-            iVar = 0;
-            TVar = "";
+            sMelding = "";
+            iMeldingNr = 0;
+            sMeldingTekst = "";
 
             Func<int> controle = () =>
             {
@@ -339,7 +339,7 @@ namespace VTLB
                     {
                         Vs.LocalLog("Vs.veExtra.schDatumToepWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.schDatumToepWsnp));
                         iErr = 30;
-                        iVar = Vs.veExtra.schDatumToepWsnp;
+                        iMeldingNr = Vs.veExtra.schDatumToepWsnp;
                         return iErr;
                     }
                 }
@@ -354,7 +354,7 @@ namespace VTLB
                         {
                             Vs.LocalLog("Vs.veExtra.parDatumToepWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.parDatumToepWsnp));
                             iErr = 31;
-                            iVar = Vs.veExtra.parDatumToepWsnp;
+                            iMeldingNr = Vs.veExtra.parDatumToepWsnp;
                             return iErr;
                         }
                     }
@@ -366,7 +366,7 @@ namespace VTLB
                     {
                         Vs.LocalLog("Vs.veExtra.schStartdatumLptWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.schStartdatumLptWsnp));
                         iErr = 32;
-                        iVar = Vs.veExtra.schStartdatumLptWsnp;
+                        iMeldingNr = Vs.veExtra.schStartdatumLptWsnp;
                         return iErr;
                     }
                 }
@@ -379,7 +379,7 @@ namespace VTLB
                         {
                             Vs.LocalLog("Vs.veExtra.parStartdatumLptWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.parStartdatumLptWsnp));
                             iErr = 33;
-                            iVar = Vs.veExtra.parStartdatumLptWsnp;
+                            iMeldingNr = Vs.veExtra.parStartdatumLptWsnp;
                             return iErr;
                         }
                     }
@@ -389,7 +389,7 @@ namespace VTLB
                 {
                     Vs.LocalLog("Vs.Inv.schGeboortedatum == " + VelsaLio.kConv.IntToStr(Vs.Inv.schGeboortedatum));
                     iErr = 10;
-                    iVar = Vs.Inv.schGeboortedatum;
+                    iMeldingNr = Vs.Inv.schGeboortedatum;
                     return iErr;
                 }
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
@@ -399,7 +399,7 @@ namespace VTLB
                     {
                         Vs.LocalLog("Vs.Inv.parGeboortedatum == " + VelsaLio.kConv.IntToStr(Vs.Inv.parGeboortedatum));
                         iErr = 11;
-                        iVar = Vs.Inv.parGeboortedatum;
+                        iMeldingNr = Vs.Inv.parGeboortedatum;
                         return iErr;
                     }
                 }
@@ -488,14 +488,14 @@ namespace VTLB
                 if (Vs.Inv.kndInwonendAantal != Vs.Kinders.Count)
                 {
                     iErr = 22;
-                    TVar = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
-                    iVar = Vs.Inv.kndInwonendAantal;
+                    sMeldingTekst = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
+                    iMeldingNr = Vs.Inv.kndInwonendAantal;
                     return iErr;
                 }
                 if (Vs.Inv.kndInwonendAantal > 20)
                 {
                     iErr = 21;
-                    iVar = Vs.Inv.kndInwonendAantal;
+                    iMeldingNr = Vs.Inv.kndInwonendAantal;
                     return iErr;
                 }
 
@@ -506,7 +506,7 @@ namespace VTLB
                     i = 20;
                 while (i > 0)
                 {
-                    iVar = i;
+                    iMeldingNr = i;
                     Vs.sVTLBFoutlocatie = "controle kind " + VelsaLio.kConv.IntToStr(i);
                     if (i <= Vs.Kinders.Count)
                     {
@@ -515,7 +515,7 @@ namespace VTLB
                         {
                             Vs.LocalLog("Kind[" + VelsaLio.kConv.IntToStr(i) + "].GeboorteDatum == " + VelsaLio.kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum));
                             iErr = 12;
-                            TVar = VelsaLio.kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum);
+                            sMeldingTekst = VelsaLio.kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum);
                             return iErr;
                         }
 
@@ -536,8 +536,8 @@ namespace VTLB
                     else
                     {
                         iErr = 22;
-                        TVar = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
-                        iVar = Vs.Kinders.Count;
+                        sMeldingTekst = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
+                        iMeldingNr = Vs.Kinders.Count;
                         return iErr;
                     }
 
@@ -545,7 +545,7 @@ namespace VTLB
                 }
 
                 // thans de biijzondere regels?
-                iVar = 0;
+                iMeldingNr = 0;
                 Vs.sVTLBFoutlocatie = "controle invoer+";
 
                 // Rent and mortgage/ground lease cannot both be entered (code 15).
@@ -599,7 +599,7 @@ namespace VTLB
             };
             iErr = controle();
             if (iErr != 0)
-                iErr = Vs.FoutMelden(iErr, M, iVar, TVar);
+                iErr = Vs.FoutMelden(iErr, sMelding, iMeldingNr, sMeldingTekst);
             return iErr;
         }
 
@@ -1700,7 +1700,7 @@ namespace VTLB
             double MinimumHuurNorm = 0;
             double HuurToelagen = 0;
             double CorrectieWoonlasten = 0;
-            double OdregelingAHT = 0;
+            double EigenwoningForfait = 0;
 
             MinimumHuurNorm = 0;
             i = 1;
@@ -1781,11 +1781,11 @@ namespace VTLB
                 Vs.iVTLBFoutlocatie = 50;
                 // For owners the WOZ value times Parameter[117] percent stands in for service
                 // costs. Example: 200000 at 0.5 gives 1000.
-                OdregelingAHT = Vs.Inv.algUitgWOZWaarde * Vs.Parameter[117] / 100;
-                HuurInclSK = Vs.Inv.algUitgHypotheek_Erfpacht + OdregelingAHT;
+                EigenwoningForfait = Vs.Inv.algUitgWOZWaarde * Vs.Parameter[117] / 100;
+                HuurInclSK = Vs.Inv.algUitgHypotheek_Erfpacht + EigenwoningForfait;
                 Vs.Uit.bvvSchVerhogWKEWWOZWaarde = Vs.Inv.algUitgWOZWaarde;
                 Vs.Uit.bvvSchVerhogWKEWPercentage = Vs.Parameter[117];
-                Vs.Uit.bvvSchVerhogWKEWOverig = OdregelingAHT;
+                Vs.Uit.bvvSchVerhogWKEWOverig = EigenwoningForfait;
                 Vs.Uit.bvvSchVerhogWKHypotheek = HuurInclSK;
                 Vs.iVTLBFoutlocatie = 51;
                 if (Vs.Uit.schLeeftijd < 23)
@@ -1800,7 +1800,7 @@ namespace VTLB
                 }
                 Vs.Uit.bvvSchVerhogWKHypotheekMax = HuurInclSK;
 
-                ServiceKosten = OdregelingAHT;
+                ServiceKosten = EigenwoningForfait;
                 CorrectieWoonlasten = HuurInclSK - MinimumHuurNorm;
             }
             Vs.iVTLBFoutlocatie = 55;

@@ -284,7 +284,7 @@ namespace VTLB
 
         /// <summary>
         /// Validates the input and returns the first error code it finds, or 0. Each exit path sets
-        /// iInvoerminReq before returning, and the finally block then passes that code through
+        /// iFoutCode before returning, and the finally block then passes that code through
         /// FoutMelden, which may replace it. So the value the caller receives is FoutMelden's
         /// result and not necessarily the raw code.
         /// </summary>
@@ -293,17 +293,17 @@ namespace VTLB
             Vs.sVTLBFoutlocatie = "ControleerInvoer";
             Vs.LocalLog(Vs.sVTLBFoutlocatie);
 
-            string sLogTmp = "";
-            int iLogTmp = 0;
-            string sLogTmp1 = "";
+            string sMelding = "";
+            int iMeldingNr = 0;
+            string sMeldingTekst = "";
             int i = 0;
-            int iInvoerminReq = 0;
-            sLogTmp = "";
-            iLogTmp = 0;
-            sLogTmp1 = "";
+            int iFoutCode = 0;
+            sMelding = "";
+            iMeldingNr = 0;
+            sMeldingTekst = "";
             try
             {
-                iInvoerminReq = ((Func<int>)(() =>
+                iFoutCode = ((Func<int>)(() =>
                 {
                 // A date field is accepted as 0 (not filled in). A non-zero date is rejected when
                 // it cannot be formatted or when it lies after today.
@@ -312,9 +312,9 @@ namespace VTLB
                     if (VelsaLio.kConv.DatumToStr(Vs.veExtra.schDatumToepWsnp) == "" | Vs.veExtra.schDatumToepWsnp > VelsaLio.kDatumTijd.Vandaag())
                     {
                         Vs.LocalLog("Vs.veExtra.schDatumToepWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.schDatumToepWsnp));
-                        iInvoerminReq = 30;
-                        iLogTmp = Vs.veExtra.schDatumToepWsnp;
-                        return iInvoerminReq;
+                        iFoutCode = 30;
+                        iMeldingNr = Vs.veExtra.schDatumToepWsnp;
+                        return iFoutCode;
                     }
                 }
 
@@ -329,9 +329,9 @@ namespace VTLB
                             if (VelsaLio.kConv.DatumToStr(Vs.veExtra.parDatumToepWsnp) == "" | Vs.veExtra.parDatumToepWsnp > VelsaLio.kDatumTijd.Vandaag())
                             {
                                 Vs.LocalLog("Vs.veExtra.parDatumToepWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.parDatumToepWsnp));
-                                iInvoerminReq = 31;
-                                iLogTmp = Vs.veExtra.parDatumToepWsnp;
-                                return iInvoerminReq;
+                                iFoutCode = 31;
+                                iMeldingNr = Vs.veExtra.parDatumToepWsnp;
+                                return iFoutCode;
                             }
                         }
                     }
@@ -342,9 +342,9 @@ namespace VTLB
                     if (VelsaLio.kConv.DatumToStr(Vs.veExtra.schStartdatumLptWsnp) == "" | Vs.veExtra.schStartdatumLptWsnp > VelsaLio.kDatumTijd.Vandaag())
                     {
                         Vs.LocalLog("Vs.veExtra.schStartdatumLptWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.schStartdatumLptWsnp));
-                        iInvoerminReq = 32;
-                        iLogTmp = Vs.veExtra.schStartdatumLptWsnp;
-                        return iInvoerminReq;
+                        iFoutCode = 32;
+                        iMeldingNr = Vs.veExtra.schStartdatumLptWsnp;
+                        return iFoutCode;
                     }
                 }
 
@@ -357,9 +357,9 @@ namespace VTLB
                             if (VelsaLio.kConv.DatumToStr(Vs.veExtra.parStartdatumLptWsnp) == "" | Vs.veExtra.parStartdatumLptWsnp > VelsaLio.kDatumTijd.Vandaag())
                             {
                                 Vs.LocalLog("Vs.veExtra.parStartdatumLptWsnp == " + VelsaLio.kConv.IntToStr(Vs.veExtra.parStartdatumLptWsnp));
-                                iInvoerminReq = 33;
-                                iLogTmp = Vs.veExtra.parStartdatumLptWsnp;
-                                return iInvoerminReq;
+                                iFoutCode = 33;
+                                iMeldingNr = Vs.veExtra.parStartdatumLptWsnp;
+                                return iFoutCode;
                             }
                         }
                     }
@@ -370,9 +370,9 @@ namespace VTLB
                 if (Vs.Inv.schGeboortedatum <= 0 | VelsaLio.kConv.DatumToStr(Vs.Inv.schGeboortedatum) == "")
                 {
                     Vs.LocalLog("Vs.Inv.schGeboortedatum == " + VelsaLio.kConv.IntToStr(Vs.Inv.schGeboortedatum));
-                    iInvoerminReq = 10;
-                    iLogTmp = Vs.Inv.schGeboortedatum;
-                    return iInvoerminReq;
+                    iFoutCode = 10;
+                    iMeldingNr = Vs.Inv.schGeboortedatum;
+                    return iFoutCode;
                 }
 
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
@@ -380,9 +380,9 @@ namespace VTLB
                     if (Vs.Inv.parGeboortedatum <= 0 | VelsaLio.kConv.DatumToStr(Vs.Inv.parGeboortedatum) == "")
                     {
                         Vs.LocalLog("Vs.Inv.parGeboortedatum == " + VelsaLio.kConv.IntToStr(Vs.Inv.parGeboortedatum));
-                        iInvoerminReq = 11;
-                        iLogTmp = Vs.Inv.parGeboortedatum;
-                        return iInvoerminReq;
+                        iFoutCode = 11;
+                        iMeldingNr = Vs.Inv.parGeboortedatum;
+                        return iFoutCode;
                     }
                 }
 
@@ -395,8 +395,8 @@ namespace VTLB
                     {
                         Vs.LocalLog("schOpgenomenInInrichting=" + Vs.Inv.schOpgenomenInInrichting);
                         Vs.LocalLog("parhOpgenomenInInrichting=" + Vs.Inv.parOpgenomenInInrichting);
-                        iInvoerminReq = 25;
-                        return iInvoerminReq;
+                        iFoutCode = 25;
+                        return iFoutCode;
                     }
                 }
 
@@ -412,8 +412,8 @@ namespace VTLB
                             Vs.LocalLog("parOpgenomenInInrichting=" + Vs.Inv.parOpgenomenInInrichting);
                             Vs.LocalLog("schUitgKosteninrichting=" + Vs.Inv.schUitgKosteninrichting);
                             Vs.LocalLog("parUitgKosteninrichting=" + Vs.Inv.parUitgKosteninrichting);
-                            iInvoerminReq = 26;
-                            return iInvoerminReq;
+                            iFoutCode = 26;
+                            return iFoutCode;
                         }
                     }
 
@@ -423,56 +423,56 @@ namespace VTLB
                     {
                         Vs.LocalLog("schInkWerkEx.Auto=" + Vs.Inv.schInkWerkEx.Auto);
                         Vs.LocalLog("parInkWerkEx.Auto=" + Vs.Inv.parInkWerkEx.Auto);
-                        iInvoerminReq = 28;
-                        return iInvoerminReq;
+                        iFoutCode = 28;
+                        return iFoutCode;
                     }
 
                     if (Vs.Inv.schInkWerkEx.Auto > 0.0 | Vs.Inv.parInkWerkEx.Auto > 0.0)
                     {
                         Vs.LocalLog("schInkWerkEx.Auto=" + Vs.Inv.schInkWerkEx.Auto);
                         Vs.LocalLog("parInkWerkEx.Auto=" + Vs.Inv.parInkWerkEx.Auto);
-                        iInvoerminReq = 28;
-                        return iInvoerminReq;
+                        iFoutCode = 28;
+                        return iFoutCode;
                     }
 
                     if (Vs.Inv.schInkWerkZonderAfzVGEx.Auto > 0.0 | Vs.Inv.parInkWerkZonderAfzVGEx.Auto > 0.0)
                     {
                         Vs.LocalLog("schInkWerkZonderAfzVGEx.Auto=" + Vs.Inv.schInkWerkZonderAfzVGEx.Auto);
                         Vs.LocalLog("parInkWerkZonderAfzVGEx.Auto=" + Vs.Inv.parInkWerkZonderAfzVGEx.Auto);
-                        iInvoerminReq = 28;
-                        return iInvoerminReq;
+                        iFoutCode = 28;
+                        return iFoutCode;
                     }
                 }
                 else if (Vs.Inv.schInkWerkEx.Auto > 0.0 & Vs.Inv.schInkWerk <= 0.0 & Vs.Inv.schInkWerkEx.Netto <= 0.0)
                 {
                     Vs.LocalLog("schInkWerkEx.Auto=" + Vs.Inv.schInkWerkEx.Auto);
-                    iInvoerminReq = 29;
-                    return iInvoerminReq;
+                    iFoutCode = 29;
+                    return iFoutCode;
                 }
                 else if (Vs.Inv.schInkWerkZonderAfzVGEx.Auto > 0.0 & Vs.Inv.schInkWerkZonderAfzVG <= 0.0 & Vs.Inv.schInkWerkZonderAfzVGEx.Netto <= 0.0)
                 {
                     Vs.LocalLog("schInkWerkZonderAfzVGEx.Auto=" + Vs.Inv.schInkWerkZonderAfzVGEx.Auto);
-                    iInvoerminReq = 29;
-                    return iInvoerminReq;
+                    iFoutCode = 29;
+                    return iFoutCode;
                 }
 
                 // The declared child count has to match the child list exactly, because later
                 // loops index Vs.Kinders by this count without their own guard.
                 if (Vs.Inv.kndInwonendAantal != Vs.Kinders.Count)
                 {
-                    iInvoerminReq = 22;
-                    sLogTmp1 = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
-                    iLogTmp = Vs.Inv.kndInwonendAantal;
-                    return iInvoerminReq;
+                    iFoutCode = 22;
+                    sMeldingTekst = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
+                    iMeldingNr = Vs.Inv.kndInwonendAantal;
+                    return iFoutCode;
                 }
 
                 // More than 20 children is refused (code 21). This makes the cap to 20 just below
                 // unreachable.
                 if (Vs.Inv.kndInwonendAantal > 20)
                 {
-                    iInvoerminReq = 21;
-                    iLogTmp = Vs.Inv.kndInwonendAantal;
-                    return iInvoerminReq;
+                    iFoutCode = 21;
+                    iMeldingNr = Vs.Inv.kndInwonendAantal;
+                    return iFoutCode;
                 }
 
                 i = Vs.Inv.kndInwonendAantal;
@@ -481,16 +481,16 @@ namespace VTLB
 
                 while (i > 0)
                 {
-                    iLogTmp = i;
+                    iMeldingNr = i;
                     Vs.sVTLBFoutlocatie = "controle kind " + VelsaLio.kConv.IntToStr(i);
                     if (i <= Vs.Kinders.Count)
                     {
                         if (Vs.Kinders[i - 1].GeboorteDatum <= 0 | VelsaLio.kConv.DatumToStr(Vs.Kinders[i - 1].GeboorteDatum) == "")
                         {
                             Vs.LocalLog("Kind[" + VelsaLio.kConv.IntToStr(i) + "].GeboorteDatum == " + VelsaLio.kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum));
-                            iInvoerminReq = 12;
-                            sLogTmp1 = VelsaLio.kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum);
-                            return iInvoerminReq;
+                            iFoutCode = 12;
+                            sMeldingTekst = VelsaLio.kConv.IntToStr(Vs.Kinders[i - 1].GeboorteDatum);
+                            return iFoutCode;
                         }
 
                         // A child under 18 needs one of the four education types; any other value
@@ -499,46 +499,46 @@ namespace VTLB
                         {
                             if (Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soGeen & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOOnderbouw & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soVOBovenbouw & Vs.Kinders[i - 1].SoortOnderwijs != TSoortOnderwijs.soOverig)
                             {
-                                iInvoerminReq = 20;
-                                return iInvoerminReq;
+                                iFoutCode = 20;
+                                return iFoutCode;
                             }
                         }
                     }
                     else
                     {
-                        iInvoerminReq = 22;
-                        sLogTmp1 = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
-                        iLogTmp = Vs.Kinders.Count;
-                        return iInvoerminReq;
+                        iFoutCode = 22;
+                        sMeldingTekst = VelsaLio.kConv.IntToStr(Vs.Inv.kndInwonendAantal);
+                        iMeldingNr = Vs.Kinders.Count;
+                        return iFoutCode;
                     }
 
                     i -= 1;
                 }
 
-                iLogTmp = 0;
+                iMeldingNr = 0;
                 Vs.sVTLBFoutlocatie = "controle invoer+";
                 // Rent and mortgage/ground-lease may not both be filled in; housing costs use one
                 // or the other.
                 if (Vs.Inv.algUitgHuur > 0.0 & Vs.Inv.algUitgHypotheek_Erfpacht > 0.0)
                 {
-                    iInvoerminReq = 15;
-                    return iInvoerminReq;
+                    iFoutCode = 15;
+                    return iFoutCode;
                 }
 
                 // A car marked as necessary needs a positive yearly mileage. The debtor's check
                 // gives 14 and the partner's gives 13.
                 if (Vs.Inv.schUitgAutoNoodzakelijk == TJaNee.jnJa & Vs.Inv.schUitgAantalKmPerJaar <= 0)
                 {
-                    iInvoerminReq = 14;
-                    return iInvoerminReq;
+                    iFoutCode = 14;
+                    return iFoutCode;
                 }
 
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
                 {
                     if (Vs.Inv.parUitgAutoNoodzakelijk == TJaNee.jnJa & Vs.Inv.parUitgAantalKmPerJaar <= 0)
                     {
-                        iInvoerminReq = 13;
-                        return iInvoerminReq;
+                        iFoutCode = 13;
+                        return iFoutCode;
 
                     }
 
@@ -550,8 +550,8 @@ namespace VTLB
                         // 202201
                         if (Vs.Inv.schJaarHuwelijk <= 0 || Vs.Inv.schJaarHuwelijk < kDatumTijd.GeefJaar(Vs.Inv.schGeboortedatum) || Vs.Inv.schJaarHuwelijk < kDatumTijd.GeefJaar(Vs.Inv.parGeboortedatum) || Vs.Inv.schJaarHuwelijk > kDatumTijd.GeefJaar(Vs.Inv.berDatumBerekening))
                         {
-                            iInvoerminReq = 23;
-                            return iInvoerminReq;
+                            iFoutCode = 23;
+                            return iFoutCode;
                         }
                     }
                 }
@@ -561,19 +561,19 @@ namespace VTLB
                     // allowed (code 27).
                     if (Vs.Inv.algUitgGezamenlijkeCorrectieOverig > 0.0 | Vs.veExtra.algGezamenlijkeToelichting != "")
                     {
-                        iInvoerminReq = 27;
-                        return iInvoerminReq;
+                        iFoutCode = 27;
+                        return iFoutCode;
                     }
                 }
-                return iInvoerminReq;
+                return iFoutCode;
                 }))();
             }
             finally
             {
-                if (iInvoerminReq != 0)
-                    iInvoerminReq = Vs.FoutMelden(iInvoerminReq, sLogTmp, iLogTmp, sLogTmp1);
+                if (iFoutCode != 0)
+                    iFoutCode = Vs.FoutMelden(iFoutCode, sMelding, iMeldingNr, sMeldingTekst);
             }
-            return iInvoerminReq;
+            return iFoutCode;
         }
 
         /// <summary>
@@ -1010,7 +1010,7 @@ namespace VTLB
         private static void BeslagVrijeVoet()
         {
             Vtlb.vBVV.VtlbvBVV005 BvvBerekenClass;
-            Vtlb.vBVV.VtlbVBVVResponse BvvBerekenClass2;
+            Vtlb.vBVV.VtlbVBVVResponse BvvBerekenResponse;
             double rServiceKosten;
             double rHuur;
             double rHypotheekErfpacht;
@@ -1145,13 +1145,13 @@ namespace VTLB
             {
                 Vs.Uit.bvvWoonlastenStartCorrectie = 0;
                 Vs.Uit.bvvWoonlastenEindeCorrectie = 0;
-                BvvBerekenClass2 = BvvBerekenClass.BerekenBVV(Vs.Inv, iKndAfhankelijkOnder18, Vs.veExtra.urlBurgerportaal, Vs.bOutputDebugInfo);
-                if (BvvBerekenClass2.Succes)
+                BvvBerekenResponse = BvvBerekenClass.BerekenBVV(Vs.Inv, iKndAfhankelijkOnder18, Vs.veExtra.urlBurgerportaal, Vs.bOutputDebugInfo);
+                if (BvvBerekenResponse.Succes)
                 {
                     // When the external calculation has already corrected the housing costs, the
                     // nominal part gets Parameter[40] minus the cap. Otherwise it gets only the
                     // excess of the actual housing costs over the cap.
-                    if (BvvBerekenClass2.WoonlastenGecorrigeerd)
+                    if (BvvBerekenResponse.WoonlastenGecorrigeerd)
                     {
                         kLocalLog.Log("woonlasten gecorrigeerd in BVV, tijdelijke variant");
                         cWoonkostenCorrectieNominaal = Vs.Parameter[40] - rWoonlastenMax;
@@ -1162,29 +1162,29 @@ namespace VTLB
                         if (rWoonlastenGecorrigeerd > rWoonlastenMax)
                             cWoonkostenCorrectieNominaal = rWoonlastenGecorrigeerd - rWoonlastenMax;
                     }
-                    Vs.Uit.bvvWoonlastenCorrectiePermanent = BvvBerekenClass2.BvvWoonlastenCorrectiePermanent;
-                    Vs.Uit.bvvWoonlastenCorrectie = BvvBerekenClass2.BvvWoonlastenCorrectieTijdelijk;
+                    Vs.Uit.bvvWoonlastenCorrectiePermanent = BvvBerekenResponse.BvvWoonlastenCorrectiePermanent;
+                    Vs.Uit.bvvWoonlastenCorrectie = BvvBerekenResponse.BvvWoonlastenCorrectieTijdelijk;
                 }
 
                 Vs.iVTLBFoutlocatie = 140;
-                Vs.LocalLog("Bvv Gecorrigeerd95 Procent == " + kConv.DoubleToStr(BvvBerekenClass2.BvvGecorrigeerd95Procent, 2));
-                Vs.LocalLog("Meldingen: '" + BvvBerekenClass2.Meldingen + "'");
-                Vs.Uit.bvvSchBeslagVrijeVoet = BvvBerekenClass2.BvvGecorrigeerd95Procent;
-                Vs.Uit.bvvSchPortaalMeldingen = BvvBerekenClass2.Meldingen.Replace("\n", "\r\n");
+                Vs.LocalLog("Bvv Gecorrigeerd95 Procent == " + kConv.DoubleToStr(BvvBerekenResponse.BvvGecorrigeerd95Procent, 2));
+                Vs.LocalLog("Meldingen: '" + BvvBerekenResponse.Meldingen + "'");
+                Vs.Uit.bvvSchBeslagVrijeVoet = BvvBerekenResponse.BvvGecorrigeerd95Procent;
+                Vs.Uit.bvvSchPortaalMeldingen = BvvBerekenResponse.Meldingen.Replace("\n", "\r\n");
                 if (Vs.Inv.schPartnerAanwezig == TJaNee.jnJa)
                 {
-                    Vs.Uit.bvvParPortaalMeldingen = BvvBerekenClass2.MeldingenPartner.Replace("\n", "\r\n");
+                    Vs.Uit.bvvParPortaalMeldingen = BvvBerekenResponse.MeldingenPartner.Replace("\n", "\r\n");
                     // In a "B" household the partner keeps their own BVV. Otherwise the partner's
                     // BVV is added to the debtor's, so later steps see a single amount.
                     if (cGemeenGoed == "B")
-                        Vs.Uit.bvvParBeslagVrijeVoet = BvvBerekenClass2.BvvGecorrigeerd95ProcentPartner;
+                        Vs.Uit.bvvParBeslagVrijeVoet = BvvBerekenResponse.BvvGecorrigeerd95ProcentPartner;
                     else
-                        Vs.Uit.bvvSchBeslagVrijeVoet = Vs.Uit.bvvSchBeslagVrijeVoet + BvvBerekenClass2.BvvGecorrigeerd95ProcentPartner;
+                        Vs.Uit.bvvSchBeslagVrijeVoet = Vs.Uit.bvvSchBeslagVrijeVoet + BvvBerekenResponse.BvvGecorrigeerd95ProcentPartner;
                 }
                 // A failed external calculation throws with its messages, but only after those
                 // messages have been stored in the output. The finally block still restores the
                 // version.
-                if (!BvvBerekenClass2.Succes)
+                if (!BvvBerekenResponse.Succes)
                 {
                     throw new Exception(Vs.Uit.bvvSchPortaalMeldingen);
                 }
