@@ -50,9 +50,9 @@ namespace VTLB
                 Vs.iGewensteBerekeningsVersie = kDatumTijd.Vandaag();
             // Requests older than the first known rule set are reported. If FoutMelden returns
             // zero, the loop below finds no index and the version becomes 0.
-            if (Vs.iGewensteBerekeningsVersie < Vs.Berekeningsversie[0])
+            if (Vs.iGewensteBerekeningsVersie < Vs.Berekeningsversie[Vs.EersteBerekeningsVersie])
                 {
-                int iErr = Vs.FoutMelden(-2, "", Vs.iGewensteBerekeningsVersie, Vs.Berekeningsversie[0].ToString());
+                int iErr = Vs.FoutMelden(-2, "", Vs.iGewensteBerekeningsVersie, Vs.Berekeningsversie[Vs.EersteBerekeningsVersie].ToString());
                 if (iErr != 0) return iErr;
                 }
             // A future version is only refused when it also lies past the last day this build
@@ -67,7 +67,7 @@ namespace VTLB
             // date. This assumes Berekeningsversie holds exactly seven entries (index 0 to 6) in
             // ascending order. Example: with entries ascending, a request of 20251015 stops at the
             // greatest start date at or before 20251015.
-            Int32 iNr = 6;
+            Int32 iNr = Vs.LaatsteBerekeningsVersie;
             while ((iNr >= 0)&&(Vs.iGewensteBerekeningsVersie < Vs.Berekeningsversie[iNr]))
                     iNr--;
             // Cleared first so that "nothing found" (iNr = -1) leaves 0, which the next check
@@ -125,12 +125,12 @@ namespace VTLB
                     return iErr;
                 // Valid indices are 0 to 169. Anything else is reported and the out value stays
                 // 0.0.
-                if ((aParameternummer < 0) || (aParameternummer >= 170))
+                if ((aParameternummer < 0) || (aParameternummer >= Vs.MaxParameter))
                     {
                     iErr = Vs.FoutMelden(-7,
                                           "",
                                           Vs.iGewensteBerekeningsVersie,
-                                          "minimaal 0 en maximaal " + 170.ToString());
+                                          "minimaal 0 en maximaal " + Vs.MaxParameter.ToString());
                     return iErr;
                     }
                 Vs.sVTLBFoutlocatie = "vullen parameters";
@@ -175,8 +175,8 @@ namespace VTLB
                 Versie.berPlugInIngangsDatum = 20260701;
                 // The first and last rule set dates come from entries 0 and 6, the same bounds the
                 // version search uses.
-                Versie.berEersteBerekeningsVersie = Vs.Berekeningsversie[0];
-                Versie.berLaatsteBerekeningsVersie = Vs.Berekeningsversie[6];
+                Versie.berEersteBerekeningsVersie = Vs.Berekeningsversie[Vs.EersteBerekeningsVersie];
+                Versie.berLaatsteBerekeningsVersie = Vs.Berekeningsversie[Vs.LaatsteBerekeningsVersie];
                 }
             catch (Exception ex)
             {

@@ -29,7 +29,7 @@ namespace VTLB
                 // 144 are only set in the 2023 periods, and slot 91 only in the 2026 periods;
                 // elsewhere they stay 0. A new slot at 170 or above would not be cleared by this
                 // loop.
-                for (int i = 0; i < 170; i++)
+                for (int i = 0; i < Vs.MaxParameter; i++)
                     Vs.Parameter[i] = 0.00;
                 // Slots 68, 121 and 122 hold the same values in every period.
                 Vs.Parameter[68] = 5;
@@ -152,7 +152,7 @@ namespace VTLB
                 if (iDatumBerekening >= 20260101)
                 {
                     // Same clearing as every period, so leftovers from an earlier call are gone.
-                    for (int i = 0; i < 170; i++)
+                    for (int i = 0; i < Vs.MaxParameter; i++)
                         Vs.Parameter[i] = 0.00;
                     Vs.Parameter[68] = 5;
                     Vs.Parameter[121] = 80;
@@ -267,7 +267,7 @@ namespace VTLB
                 else
                     if (iDatumBerekening >= 20250701)
                     {
-                        for (int i = 0; i < 170; i++)
+                        for (int i = 0; i < Vs.MaxParameter; i++)
                             Vs.Parameter[i] = 0.00;
                         Vs.Parameter[68] = 5;
                         Vs.Parameter[121] = 80;
@@ -374,7 +374,7 @@ namespace VTLB
                     else
                         if (iDatumBerekening >= 20250101)
                         {
-                            for (int i = 0; i < 170; i++)
+                            for (int i = 0; i < Vs.MaxParameter; i++)
                                 Vs.Parameter[i] = 0.00;
                             Vs.Parameter[68] = 5;
                             Vs.Parameter[121] = 80;
@@ -482,7 +482,7 @@ namespace VTLB
                         else
                             if (iDatumBerekening >= 20240701)
                             {
-                                for (int i = 0; i < 170; i++)
+                                for (int i = 0; i < Vs.MaxParameter; i++)
                                     Vs.Parameter[i] = 0.00;
                                 Vs.Parameter[68] = 5;
                                 Vs.Parameter[121] = 80;
@@ -591,7 +591,7 @@ namespace VTLB
                             else
                                 if (iDatumBerekening >= 20240101)
                                 {
-                                    for (int i = 0; i < 170; i++)
+                                    for (int i = 0; i < Vs.MaxParameter; i++)
                                         Vs.Parameter[i] = 0.00;
                                     Vs.Parameter[68] = 5;
                                     Vs.Parameter[121] = 80;
@@ -703,7 +703,7 @@ namespace VTLB
                                 else
                                     if (iDatumBerekening >= 20230701)
                                     {
-                                        for (int i = 0; i < 170; i++)
+                                        for (int i = 0; i < Vs.MaxParameter; i++)
                                             Vs.Parameter[i] = 0.00;
                                         Vs.Parameter[68] = 5;
                                         Vs.Parameter[121] = 80;
@@ -827,7 +827,7 @@ namespace VTLB
                                     else
                                         if (iDatumBerekening >= 20230101)
                                         {
-                                            for (int i = 0; i < 170; i++)
+                                            for (int i = 0; i < Vs.MaxParameter; i++)
                                                 Vs.Parameter[i] = 0.00;
                                             Vs.Parameter[68] = 5;
                                             Vs.Parameter[121] = 80;

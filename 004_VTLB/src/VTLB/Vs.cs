@@ -10,7 +10,7 @@ namespace VTLB
     /// <summary>
     /// Size must stay equal to MaxParameter (170).
     /// </summary>
-    public static double[] Parameter = new double[170];
+    public static double[] Parameter = new double[MaxParameter];
 
     public static int iGewensteBerekeningsVersie = 0;
     public static int iGewensteBerekeningsDatum = 0;
@@ -202,7 +202,7 @@ namespace VTLB
         // Besides producing the message, codes -1 to -4, -8 and 15 correct the requested input in
         // place, so the calculation can go on with a fallback value. Here the earliest known
         // version is used.
-        iGewensteBerekeningsVersie = Berekeningsversie[0];
+        iGewensteBerekeningsVersie = Berekeningsversie[EersteBerekeningsVersie];
         break;
       case -3:
         FoutMelding = "Gewenste berekeningsversie (" + kConv.IntToStr(aNummer) + ") mag niet meer dan een half jaar na de laatste berekeningsversie (" + kConv.IntToStr(PlugInIngangsDatum) + ") liggen.";
