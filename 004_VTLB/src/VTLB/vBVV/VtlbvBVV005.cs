@@ -419,7 +419,7 @@ namespace Vtlb.vBVV
                     // request carries, so the order of the steps cannot be changed.
                     for (int lElkeBerekening = 1; lElkeBerekening <= iAantalStappen; lElkeBerekening++)
                     {
-                        iWelkeStap = (Int32) lElkeBerekening;
+                        iWelkeStap = lElkeBerekening;
                         csvBVVAlg.Log(iWelkeStap, LogPrefix + "RequestHeader", false, false);
                         // Every call gets new message and conversation ids, so the service treats
                         // the passes as separate messages.
@@ -697,7 +697,7 @@ namespace Vtlb.vBVV
                                                 Resp.MeldingenPartner = "";
                                                 Resp.BvvGecorrigeerd95Procent = decimal.ToDouble(BvvGecorrigeerd95Procent);
                                                 Resp.BvvGecorrigeerd95ProcentSpecified = true;
-                                                Resp.BvvGecorrigeerd95ProcentPartner = (Double)0;
+                                                Resp.BvvGecorrigeerd95ProcentPartner = 0;
                                                 Resp.BvvGecorrigeerd95ProcentPartnerSpecified = true;
                                                 Resp.BvvWoonlastenCorrectieTijdelijk = decimal.ToDouble(BvvWoonlastenCorrectieTijdelijk);
                                                 Resp.BvvWoonlastenCorrectiePermanent = decimal.ToDouble(BvvWoonlastenCorrectiePermanent);
@@ -742,7 +742,7 @@ namespace Vtlb.vBVV
                                                     Resp.MeldingenPartner = "";
                                                     Resp.BvvGecorrigeerd95Procent = decimal.ToDouble(BvvGecorrigeerd95Procent);
                                                     Resp.BvvGecorrigeerd95ProcentSpecified = true;
-                                                    Resp.BvvGecorrigeerd95ProcentPartner = (Double)0;
+                                                    Resp.BvvGecorrigeerd95ProcentPartner = 0;
                                                     Resp.BvvGecorrigeerd95ProcentPartnerSpecified = true;
                                                     Resp.BvvWoonlastenCorrectieTijdelijk = decimal.ToDouble(BvvWoonlastenCorrectieTijdelijk);
                                                     Resp.BvvWoonlastenCorrectiePermanent = decimal.ToDouble(BvvWoonlastenCorrectiePermanent);
