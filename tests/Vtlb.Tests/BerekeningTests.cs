@@ -35,14 +35,16 @@ namespace Vtlb.Tests
             return invoer;
         }
 
+        /// <summary>
+        /// The first day of each rule set this build knows.
+        /// </summary>
+        public static TheoryData<int> Regelsets = new TheoryData<int>
+        {
+            20230701, 20240101, 20240701, 20250101, 20250701, 20260101, 20260701
+        };
+
         [Theory]
-        [InlineData(20230701)]
-        [InlineData(20240101)]
-        [InlineData(20240701)]
-        [InlineData(20250101)]
-        [InlineData(20250701)]
-        [InlineData(20260101)]
-        [InlineData(20260701)]
+        [MemberData(nameof(Regelsets))]
         public void MaakVTLBBerekening_ElkeRegelsetRekentMetHetPortaal(int aVersie)
         {
             TUitvoerRecord uitvoer;
@@ -136,13 +138,7 @@ namespace Vtlb.Tests
         }
 
         [Theory]
-        [InlineData(20230701)]
-        [InlineData(20240101)]
-        [InlineData(20240701)]
-        [InlineData(20250101)]
-        [InlineData(20250701)]
-        [InlineData(20260101)]
-        [InlineData(20260701)]
+        [MemberData(nameof(Regelsets))]
         public void MaakVTLBBerekening_FoutOnderMaxFoutniveauRekentDoor(int aVersie)
         {
             // Rent and mortgage together is error 15 (level 1): FoutMelden keeps the rent, and
